@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class PFX_ProjectilesWeapon : MonoBehaviour
+{
+    
+    public float FireRate = 0.15f; 
+    public ParticleSystem[] ParticleSystems;
+    
+    private bool _isButtonHold;
+    private float _time;
+    
+    void LateUpdate()
+    {
+	
+        // When the mouse ray hits no collider, the frame ends here, so aiming, button tracking and
+        // the fire timer all pause.
+        var rayCastResult = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out var vector3);
+        if(!rayCastResult)
+            return;
+        var direction = vector3.point - transform.position;
+        var rot       = Quaternion.LookRotation(direction);
+        transform.rotation = rot;
+	
+        if (Input.GetMouseButtonDown(0))
+        {
+            _isButtonHold = true;
+        }
+        else if (Input.GetMouseButtonUp(0))
+        {
+            _isButtonHold = false;
+        }
+
+        // The timer keeps running while the button is up, so a press after a pause fires on its
+        // first frame.
+        _time += Time.deltaTime;
+
+        if(!_isButtonHold)
+            return;
+        if(_time < FireRate)
+            return;
+        foreach (var ps in ParticleSystems)
+        {
+            ps.Emit(1);
+        }
+
+        _time = 0;
+    }
+}
