@@ -395,7 +395,7 @@ public class Mapdir : MonoBehaviour
     }
     public void SelectFile()
     {
-        string DirectoryName = "/Resources/map" + 当前关卡类型 + "/";
+        string DirectoryName = Application.dataPath + "/Resources/map/" + 当前关卡类型 + "/";
         if (Directory.Exists(DirectoryName))
         {
             DirectoryInfo fatherFold = new DirectoryInfo(DirectoryName);
@@ -436,7 +436,7 @@ public class Mapdir : MonoBehaviour
             for (int i = 0; i < 宽; i++)
             {
                 int kinddata = 0;
-                if (getdata.Contains(num.ToString()))
+                if (getdata.ContainsKey(num.ToString()))
                 {
                     kinddata = (int)getdata[num.ToString()];
                 }
