@@ -24,7 +24,8 @@ public static class GameScene
         g.次要.SetActive(false);
 
         // Values the scripts leave to the scene: the hero slides 30 px a physics step between columns; a
-        // step is taken at most every 0.6 s, after the last row's 0.2 s slide and 0.25 s removal.
+        // step is taken at most every 0.6 s, after the last row's 0.2 s slide and 0.25 s removal. (移动速度
+        // and 生成位置 are not read; gm rolls 挂机间隔 again at start.)
         g.移动速度 = 30;
         g.移动速度2 = 30;
         g.冷却时间 = 0.6f;
@@ -39,9 +40,11 @@ public static class GameScene
         g.图像400 = 图组("图像400", 3);
         g.方块组 = new[] { 行("方块组0", g), 行("方块组1", g) };
 
-        // The road: rows go under 方块 (slot 0 at y -180); the hero stands below, at column 3 (x -90).
-        g.方块 = 物("方块", ui, 0, 0);
-        g.主角 = 物("主角", ui, -90, -420);
+        // The road: the hero at its origin's height (gm moves it toward (x, 0) but applies only x), at
+        // column 3 (x -90); the rows under 方块 from slot 0 (y -180, 220 px above the hero) to slot 8.
+        Transform 道路 = 物("道路", ui, 0, -500).transform;
+        g.方块 = 物("方块", 道路, 0, 400);
+        g.主角 = 物("主角", 道路, -90, 0);
         字("攻击", g.主角.transform, -60, -80);
         字("血量", g.主角.transform, 60, -80);
         字("名称", g.主角.transform, 0, 80);
@@ -99,7 +102,7 @@ public static class GameScene
         shopEntry e = g.条目.AddComponent<shopEntry>();
         字("名", g.条目.transform, -200, 0);
         字("消耗", g.条目.transform, 100, 0);
-        钮("购买", g.条目.transform, 250, 0, null, null);
+        钮("购买", g.条目.transform, 250, 0, null, null);            // shopEntry.Start adds its listener
         钮("广告", g.条目.transform, 400, 0, e, "观看广告");
 
         // The rest panel: tabs 人物 属性 增值 (人物 opens first), the 24 upgrades on 属性, gold and ad buys on 增值.
