@@ -1,7 +1,4 @@
-using System;
-using System.Collections;
 using System.IO;
-using System.Text.RegularExpressions;
 using LitJson;
 using UnityEngine;
 
@@ -30,7 +27,7 @@ public class JsonConfig : MonoBehaviour
     }
 
     /// <summary>
-    /// Reads the save into gm. With no save, or for a value missing from it, gm keeps its value.
+    /// Reads the save into gm. With no save, gm keeps its defaults.
     /// </summary>
     public void loadXinxi()
     {
@@ -40,55 +37,49 @@ public class JsonConfig : MonoBehaviour
         }
         gm g = GameObject.Find("GM").GetComponent<gm>();
         JsonData d = JsonMapper.ToObject(File.ReadAllText(存档路径()));
-        g.状态 = (int)数(d, "状态", g.状态);
-        g.等级 = (int)数(d, "等级", g.等级);
-        g.金币 = (int)数(d, "金币", g.金币);
-        g.修为 = (int)数(d, "修为", g.修为);
-        g.天道 = (int)数(d, "天道", g.天道);
-        g.关卡等级 = (int)数(d, "关卡等级", g.关卡等级);
-        g.小关等级 = (int)数(d, "小关等级", g.小关等级);
-        g.主角攻击 = (int)数(d, "主角攻击", g.主角攻击);
-        g.主角血量 = (int)数(d, "主角血量", g.主角血量);
-        g.最高攻击 = (int)数(d, "最高攻击", g.最高攻击);
-        g.最高血量 = (int)数(d, "最高血量", g.最高血量);
-        g.死亡等级 = (int)数(d, "死亡等级", g.死亡等级);
-        g.道中计数 = (int)数(d, "道中计数", g.道中计数);
-        g.当前位置x = (int)数(d, "当前位置x", g.当前位置x);
-        g.主角属性 = 读属性(d, "主角属性", g.主角属性);
-        g.少女属性 = 读属性(d, "少女属性", g.少女属性);
-        g.魅魔属性 = 读属性(d, "魅魔属性", g.魅魔属性);
-        g.主角消耗 = 读消耗(d, "主角消耗", g.主角消耗);
-        g.少女消耗 = 读消耗(d, "少女消耗", g.少女消耗);
-        g.魅魔消耗 = 读消耗(d, "魅魔消耗", g.魅魔消耗);
-        g.挂机收益等级 = (int)数(d, "挂机收益等级", g.挂机收益等级);
-        g.挂机效率等级 = (int)数(d, "挂机效率等级", g.挂机效率等级);
-        g.秘宝获取等级 = (int)数(d, "秘宝获取等级", g.秘宝获取等级);
-        g.丹药获取等级 = (int)数(d, "丹药获取等级", g.丹药获取等级);
-        g.支持开发等级 = (int)数(d, "支持开发等级", g.支持开发等级);
-        g.最终版本等级 = (int)数(d, "最终版本等级", g.最终版本等级);
-        if (((IDictionary)d).Contains("保存的关卡"))
+        g.状态 = (int)d["状态"];
+        g.等级 = (int)d["等级"];
+        g.金币 = (int)d["金币"];
+        g.修为 = (int)d["修为"];
+        g.天道 = (int)d["天道"];
+        g.关卡等级 = (int)d["关卡等级"];
+        g.小关等级 = (int)d["小关等级"];
+        g.主角攻击 = (int)d["主角攻击"];
+        g.主角血量 = (int)d["主角血量"];
+        g.最高攻击 = (int)d["最高攻击"];
+        g.最高血量 = (int)d["最高血量"];
+        g.死亡等级 = (int)d["死亡等级"];
+        g.道中计数 = (int)d["道中计数"];
+        g.当前位置x = (int)d["当前位置x"];
+        g.主角属性 = 读属性(d["主角属性"], g.主角属性);
+        g.少女属性 = 读属性(d["少女属性"], g.少女属性);
+        g.魅魔属性 = 读属性(d["魅魔属性"], g.魅魔属性);
+        g.主角消耗 = 读消耗(d["主角消耗"]);
+        g.少女消耗 = 读消耗(d["少女消耗"]);
+        g.魅魔消耗 = 读消耗(d["魅魔消耗"]);
+        g.挂机收益等级 = (int)d["挂机收益等级"];
+        g.挂机效率等级 = (int)d["挂机效率等级"];
+        g.秘宝获取等级 = (int)d["秘宝获取等级"];
+        g.丹药获取等级 = (int)d["丹药获取等级"];
+        g.支持开发等级 = (int)d["支持开发等级"];
+        g.最终版本等级 = (int)d["最终版本等级"];
+        JsonData rows = d["保存的关卡"];
+        for (int i = 0; i < rows.Count; i++)
         {
-            JsonData rows = d["保存的关卡"];
-            for (int i = 0; i < rows.Count && i < g.保存的关卡.Count; i++)
+            for (int t = 0; t < 6; t++)
             {
-                for (int t = 0; t < rows[i].Count && t < 6; t++)
-                {
-                    JsonData k = rows[i][t];
-                    mStr.保存信息 s = g.保存的关卡[i][t];
-                    s.id = (int)数(k, "id", s.id);
-                    s.类型 = (int)数(k, "类型", s.类型);
-                    s.名字 = ((IDictionary)k).Contains("名字") ? (string)k["名字"] : s.名字;
-                    s.攻击 = (int)数(k, "攻击", s.攻击);
-                    s.血量 = (int)数(k, "血量", s.血量);
-                    if (((IDictionary)k).Contains("奖励"))
-                    {
-                        s.奖励 = new Vector2((float)数(k["奖励"][0]), (float)数(k["奖励"][1]));
-                    }
-                    s.阶级 = (int)数(k, "阶级", s.阶级);
-                    s.怪物图 = (int)数(k, "怪物图", s.怪物图);
-                    s.怪物类别 = (int)数(k, "怪物类别", s.怪物类别);
-                    g.保存的关卡[i][t] = s;
-                }
+                JsonData k = rows[i][t];
+                mStr.保存信息 s;
+                s.id = (int)k["id"];
+                s.类型 = (int)k["类型"];
+                s.名字 = (string)k["名字"];
+                s.攻击 = (int)k["攻击"];
+                s.血量 = (int)k["血量"];
+                s.奖励 = new Vector2((float)(double)k["奖励"][0], (float)(double)k["奖励"][1]);
+                s.阶级 = (int)k["阶级"];
+                s.怪物图 = (int)k["怪物图"];
+                s.怪物类别 = (int)k["怪物类别"];
+                g.保存的关卡[i][t] = s;
             }
         }
     }
@@ -150,45 +141,15 @@ public class JsonConfig : MonoBehaviour
         }
         d["保存的关卡"] = rows;
         Directory.CreateDirectory(Application.persistentDataPath);
-        // LitJson writes every non-ASCII character as \uXXXX; those are put back so the save reads
-        // as text. An escaped backslash before "u" is left alone.
-        string text = Regex.Replace(d.ToJson(), @"(?<!\\)((?:\\\\)*)\\u([0-9A-F]{4})", m =>
-            Convert.ToInt32(m.Groups[2].Value, 16) < 0x80 ? m.Value : m.Groups[1].Value + (char)Convert.ToInt32(m.Groups[2].Value, 16));
-        File.WriteAllText(存档路径(), text);
+        File.WriteAllText(存档路径(), d.ToJson());
     }
 
-    /// <summary>A number of the save, or the default when the key is missing.</summary>
-    static double 数(JsonData d, string key, double 默认)
+    static mStr.人物属性 读属性(JsonData k, mStr.人物属性 p)
     {
-        if (!((IDictionary)d).Contains(key))
-        {
-            return 默认;
-        }
-        return 数(d[key]);
-    }
-
-    static double 数(JsonData v)
-    {
-        if (v.IsDouble)
-        {
-            return (double)v;
-        }
-        if (v.IsLong)
-        {
-            return (long)v;
-        }
-        return (int)v;
-    }
-
-    static mStr.人物属性 读属性(JsonData d, string key, mStr.人物属性 p)
-    {
-        if (((IDictionary)d).Contains(key))
-        {
-            p.洞悉 = (float)数(d[key], "洞悉", p.洞悉);
-            p.身法 = (float)数(d[key], "身法", p.身法);
-            p.感知 = (float)数(d[key], "感知", p.感知);
-            p.行动 = (int)数(d[key], "行动", p.行动);
-        }
+        p.洞悉 = (float)(double)k["洞悉"];
+        p.身法 = (float)(double)k["身法"];
+        p.感知 = (float)(double)k["感知"];
+        p.行动 = (int)k["行动"];
         return p;
     }
 
@@ -203,15 +164,13 @@ public class JsonConfig : MonoBehaviour
         return k;
     }
 
-    static mStr.消耗信息 读消耗(JsonData d, string key, mStr.消耗信息 c)
+    static mStr.消耗信息 读消耗(JsonData k)
     {
-        if (((IDictionary)d).Contains(key))
-        {
-            c.洞悉次数 = (int)数(d[key], "洞悉次数", c.洞悉次数);
-            c.身法次数 = (int)数(d[key], "身法次数", c.身法次数);
-            c.感知次数 = (int)数(d[key], "感知次数", c.感知次数);
-            c.行动次数 = (int)数(d[key], "行动次数", c.行动次数);
-        }
+        mStr.消耗信息 c;
+        c.洞悉次数 = (int)k["洞悉次数"];
+        c.身法次数 = (int)k["身法次数"];
+        c.感知次数 = (int)k["感知次数"];
+        c.行动次数 = (int)k["行动次数"];
         return c;
     }
 
