@@ -63,7 +63,6 @@ public static class BattlePrefab
             {
                 float x = (c - (宽[r] - 1) / 2f) * 70 + (r == 4 && c >= 4 ? 70 : 0) - (r == 4 ? 35 : 0);
                 GameObject 格 = 物("战斗" + (r + 1) + c, fs.棋盘.transform, x, (4 - r) * 70);
-                图(格, "格子");
                 格.AddComponent<kuaiS>();
                 字(物("值", 格.transform, 0, 0), "");
                 排[r][c] = 格;
