@@ -45,7 +45,6 @@ public class SoundManager
 
     public void PlayBGM(SoundName name, float volume)
     {
-        Init();
         m_ASBGM.clip = 获取(name);
         m_ASBGM.loop = true;
         m_ASBGM.volume = volume;
@@ -54,26 +53,22 @@ public class SoundManager
 
     public void PlayEffect(SoundName name, float volume)
     {
-        Init();
         // The volume scales the effect source's own volume, which gm lowers during battle.
         m_ASEffect.PlayOneShot(获取(name), volume);
     }
 
     public void PauseBGM()
     {
-        Init();
         m_ASBGM.Pause();
     }
 
     public void ContinueBGM()
     {
-        Init();
         m_ASBGM.UnPause();
     }
 
     public void PlayOneBGM(SoundName name, float volume)
     {
-        Init();
         一次性BGM.clip = 获取(name);
         一次性BGM.loop = true;
         一次性BGM.volume = volume;
@@ -82,7 +77,6 @@ public class SoundManager
 
     public void StopOneBGM()
     {
-        Init();
         一次性BGM.Stop();
     }
 }
