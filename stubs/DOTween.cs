@@ -8,28 +8,30 @@ using UnityEngine.UI;
 
 namespace DG.Tweening
 {
-    public class Tween
+    public class Tweener
     {
-        internal object target;
-        internal float duration, elapsed, delay;
-        internal bool started, paused, done;
-        internal Func<object> get;
-        internal Action<object, object, float> apply; // (start, end, t)
-        internal object start, end;
-        internal Action onComplete;
+        internal UnityEngine.Object target;
+        internal float duration, elapsed;
+        internal bool paused, done;
+        internal Action<float> apply; // sets the value at t (0..1) of the way
     }
-    public class Tweener : Tween { }
 
     public static class DOTween
     {
-        internal static readonly List<Tween> tweens = new List<Tween>();
+        internal static readonly List<Tweener> tweens = new List<Tweener>();
 
         internal static Tweener Add<T>(UnityEngine.Object target, T end, float duration, Func<T> get, Action<T> set, Func<T, T, float, T> lerp)
         {
+            bool started = false;
+            T start = default;
             var tw = new Tweener
             {
-                target = target, duration = duration, end = end, get = () => get(),
-                apply = (s, e, t) => set(t >= 1 ? (T)e : lerp((T)s, (T)e, t))
+                target = target, duration = duration,
+                apply = t =>
+                {
+                    if (!started) { started = true; start = get(); }
+                    set(t >= 1 ? end : lerp(start, end, t));
+                }
             };
             tweens.Add(tw);
             return tw;
@@ -37,16 +39,14 @@ namespace DG.Tweening
 
         internal static void Step(float dt)
         {
-            foreach (Tween tw in tweens.ToList())
+            foreach (Tweener tw in tweens.ToList())
             {
                 if (tw.done || tw.paused) continue;
-                if (tw.target is UnityEngine.Object o && o == null) { tw.done = true; continue; }
-                if (tw.delay > 0) { tw.delay -= dt; continue; }
-                if (!tw.started) { tw.started = true; tw.start = tw.get(); }
+                if (tw.target == null) { tw.done = true; continue; }
                 tw.elapsed += dt;
-                float t = tw.duration <= 0 ? 1 : Math.Min(1, tw.elapsed / tw.duration);
-                Engine.Guard(() => tw.apply(tw.start, tw.end, t));
-                if (t >= 1) { tw.done = true; if (tw.onComplete != null) Engine.Guard(tw.onComplete); }
+                float t = Math.Min(1, tw.elapsed / tw.duration);
+                Engine.Guard(() => tw.apply(t));
+                tw.done = t >= 1;
             }
             tweens.RemoveAll(t => t.done);
         }
@@ -55,22 +55,21 @@ namespace DG.Tweening
     public static class ShortcutExtensions
     {
         static Vector3 L(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
+        static float L(float a, float b, float t) => a + (b - a) * t;
         public static Tweener DOMove(this Transform t, Vector3 end, float duration, bool snapping = false) =>
             DOTween.Add(t, end, duration, () => t.position, v => t.position = v, L);
         public static Tweener DOLocalMove(this Transform t, Vector3 end, float duration, bool snapping = false) =>
             DOTween.Add(t, end, duration, () => t.localPosition, v => t.localPosition = v, L);
-        public static Tweener DOMoveX(this Transform t, float end, float duration, bool snapping = false) =>
-            DOTween.Add(t, end, duration, () => t.position.x, v => t.position = new Vector3(v, t.position.y, t.position.z), (a, b, k) => a + (b - a) * k);
+        public static Tweener DOMoveX(this Transform t, float end, float duration) =>
+            DOTween.Add(t, end, duration, () => t.position.x, v => t.position = new Vector3(v, t.position.y, t.position.z), L);
         public static Tweener DOScale(this Transform t, Vector3 end, float duration) =>
             DOTween.Add(t, end, duration, () => t.localScale, v => t.localScale = v, L);
-        public static Tweener DOValue(this Slider s, float end, float duration, bool snapping = false) =>
-            DOTween.Add(s, end, duration, () => s.value, v => s.value = v, (a, b, k) => a + (b - a) * k);
-        /// <summary>Pauses this target's tweens; returns how many.</summary>
-        public static int DOPause(this Component target)
+        public static Tweener DOValue(this Slider s, float end, float duration) =>
+            DOTween.Add(s, end, duration, () => s.value, v => s.value = v, L);
+        /// <summary>Pauses this target's tweens.</summary>
+        public static void DOPause(this Component target)
         {
-            int n = 0;
-            foreach (Tween tw in DOTween.tweens) if (ReferenceEquals(tw.target, target) && !tw.paused) { tw.paused = true; n++; }
-            return n;
+            foreach (Tweener tw in DOTween.tweens) if (ReferenceEquals(tw.target, target)) tw.paused = true;
         }
     }
 }

@@ -19,25 +19,24 @@ namespace UnityEngine
 
         static List<GameObject> all = new List<GameObject>();
         internal static List<Behaviour> behaviours = new List<Behaviour>();
-        static List<Object> destroyQueue = new List<Object>();
-        class Timer { public float due; public object owner; public Action act; }
+        static List<GameObject> destroyQueue = new List<GameObject>();
+        class Timer { public float due; public Object owner; public Action act; }
         static List<Timer> timers = new List<Timer>();
         static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
-        static int building, serial, pendingScene = -1;
+        static int building, pendingScene = -1;
         internal static int activeScene;
         internal static Vector3 mouse;
         internal static bool held, down, up;
         static Collider2D hovered;
         internal static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
 
-        internal static int NextSerial() => serial++;
         internal static void Register(GameObject go) => all.Add(go);
 
         /// <summary>Forgets every object, timer, tween, scene and resource; time 0, mouse at 0,0 released.</summary>
         public static void Reset()
         {
             foreach (GameObject go in all) go.destroyed = true;
-            all = new List<GameObject>(); behaviours = new List<Behaviour>(); destroyQueue = new List<Object>();
+            all = new List<GameObject>(); behaviours = new List<Behaviour>(); destroyQueue = new List<GameObject>();
             timers = new List<Timer>(); scenes.Clear(); resources.Clear(); Physics2D.Reset(); hovered = null;
             building = 0; pendingScene = -1; activeScene = 0;
             Time.time = 0; mouse = Vector3.zero; held = down = up = false;
@@ -50,23 +49,14 @@ namespace UnityEngine
         public static void LoadScene(int index)
         {
             if (!scenes.TryGetValue(index, out Action build)) throw new ArgumentException("no scene " + index);
-            foreach (GameObject go in all.ToList()) if (go.transform.parentT is null && !go.keep && !go.destroyed) DestroyNow(go);
+            foreach (GameObject go in all.ToList()) if (go.transform.parentT is null && !go.keep) DestroyNow(go);
             Compact();
             activeScene = index; hovered = null; Physics2D.Reset();
-            Build(build);
+            building++; // Awake waits until the scene is built, then runs in creation order
+            try { build(); }
+            finally { if (--building == 0) foreach (GameObject go in all.ToList()) Refresh(go, false); }
         }
         internal static void QueueScene(int index) => pendingScene = index;
-
-        /// <summary>Runs a builder; Awake/OnEnable wait until it returns, then run in creation order.</summary>
-        public static void Build(Action build)
-        {
-            building++;
-            try { build(); }
-            finally
-            {
-                if (--building == 0) foreach (GameObject go in all.ToList()) Refresh(go, false);
-            }
-        }
 
         /// <summary>A root kept out of the scene (no callbacks, not found); Instantiate gives live copies.</summary>
         public static GameObject Prefab(string name)
@@ -82,7 +72,7 @@ namespace UnityEngine
         public static void PointerUp(GameObject go) => Pointer(go, false);
         static void Pointer(GameObject go, bool isDown)
         {
-            var data = new EventSystems.PointerEventData(EventSystems.EventSystem.current) { position = mouse };
+            var data = new EventSystems.PointerEventData();
             foreach (Component c in go.components.ToList())
                 Guard(() =>
                 {
@@ -106,10 +96,10 @@ namespace UnityEngine
         /// <summary>The first active scene object matching a name or an a/b path starting at any object.</summary>
         public static GameObject Find(string path)
         {
-            string[] parts = path.TrimStart('/').Split('/');
+            string[] parts = path.Split('/');
             foreach (GameObject go in Ordered())
             {
-                if (go.name != parts[0] || !go.activeInHierarchy || path.StartsWith("/") && !(go.transform.parentT is null)) continue;
+                if (go.name != parts[0] || !go.activeInHierarchy) continue;
                 Transform t = go.transform;
                 for (int i = 1; i < parts.Length && !(t is null); i++)
                     t = t.children.FirstOrDefault(c => c.gameObject.name == parts[i] && c.gameObject.activeInHierarchy);
@@ -125,31 +115,25 @@ namespace UnityEngine
             if (c is Behaviour b) behaviours.Add(b);
         }
 
+        /// <summary>A new object's Transform (no parent, no children yet) becomes a RectTransform.</summary>
         internal static RectTransform MakeRect(GameObject go)
         {
-            if (go.transform is RectTransform r0) return r0;
-            Transform old = go.transform;
-            var r = new RectTransform { go = go, parentT = old.parentT, localPos = old.localPos, localScl = old.localScl, rot = old.rot };
-            r.children.AddRange(old.children);
-            foreach (Transform c in r.children) c.parentT = r;
-            if (!(old.parentT is null)) old.parentT.children[old.parentT.children.IndexOf(old)] = r;
-            go.components[go.components.IndexOf(old)] = r;
+            var r = new RectTransform { go = go };
+            go.components[go.components.IndexOf(go.transform)] = r;
             go.transform = r;
             return r;
         }
 
-        /// <summary>Brings Awake/OnEnable/OnDisable in line with the object's state (and its subtree's).</summary>
+        /// <summary>Brings Awake and the enabled state in line with the object's state (and its subtree's).</summary>
         internal static void Refresh(GameObject go, bool deep)
         {
             if (building > 0 || go.destroyed) return;
             bool on = go.Live && go.activeInHierarchy;
             foreach (Component c in go.components.ToList())
             {
-                if (!(c is Behaviour b) || b.destroyed) continue;
+                if (!(c is Behaviour b)) continue;
                 if (on && !b.awoken) { b.awoken = true; Call(b, "Awake"); }
-                bool en = on && b.enabled && !b.destroyed;
-                if (en && !b.onEnabled) { b.onEnabled = true; Call(b, "OnEnable"); }
-                else if (!en && b.onEnabled) { b.onEnabled = false; Call(b, "OnDisable"); }
+                b.onEnabled = on && b.enabled;
             }
             if (deep) foreach (Transform t in go.transform.children.ToList()) Refresh(t.gameObject, true);
         }
@@ -166,20 +150,20 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a method by name (private too) if the object has it; exceptions are printed.</summary>
-        internal static bool Call(object target, string name, object arg = null, bool withArg = false)
+        internal static bool Call(object target, string name, object arg = null)
         {
             MethodInfo m = Method(target.GetType(), name);
             if (m == null) return false;
-            object[] args = m.GetParameters().Length == 0 ? null : new[] { withArg ? arg : m.GetParameters()[0].HasDefaultValue ? m.GetParameters()[0].DefaultValue : null };
+            object[] args = m.GetParameters().Length == 0 ? null : new[] { arg };
             Guard(() => m.Invoke(target, args));
             return true;
         }
 
-        internal static void Send(GameObject go, string name, object arg, bool withArg)
+        internal static void Send(GameObject go, string name)
         {
             bool any = false;
             foreach (Component c in go.components.ToList())
-                if (c is MonoBehaviour mb && !mb.Dead) any |= Call(mb, name, arg, withArg && arg != null);
+                if (c is MonoBehaviour mb) any |= Call(mb, name);
             if (!any) Out.WriteLine("SendMessage " + name + " has no receiver! (" + go.name + ")");
         }
 
@@ -195,34 +179,19 @@ namespace UnityEngine
             }
         }
 
-        internal static void Later(float due, object owner, Action act) => timers.Add(new Timer { due = due, owner = owner, act = act });
-        internal static void CancelLater(object owner) => timers.RemoveAll(t => ReferenceEquals(t.owner, owner));
+        internal static void Later(float due, Object owner, Action act) => timers.Add(new Timer { due = due, owner = owner, act = act });
 
         // ---------- destroy ----------
-        internal static void QueueDestroy(Object o) { if (!destroyQueue.Contains(o)) destroyQueue.Add(o); }
-        static void DestroyNow(Object o)
+        internal static void QueueDestroy(GameObject go) { if (!destroyQueue.Contains(go)) destroyQueue.Add(go); }
+        static void DestroyNow(GameObject go)
         {
-            if (o.Dead) return;
-            if (o is GameObject go)
+            if (go.destroyed) return;
+            foreach (GameObject g in Tree(go))
             {
-                foreach (GameObject g in Tree(go).Reverse())
-                {
-                    foreach (Component c in g.components.ToList()) DestroyComponent(c);
-                    g.destroyed = true;
-                }
-                go.transform.parentT?.children.Remove(go.transform);
+                foreach (Component c in g.components) c.destroyed = true;
+                g.destroyed = true;
             }
-            else if (o is Component c) { DestroyComponent(c); c.go.components.Remove(c); }
-            else o.destroyed = true;
-        }
-        static void DestroyComponent(Component c)
-        {
-            if (c is Behaviour b)
-            {
-                if (b.onEnabled) { b.onEnabled = false; Call(b, "OnDisable"); }
-                if (b.awoken) Call(b, "OnDestroy");
-            }
-            c.destroyed = true;
+            go.transform.parentT?.children.Remove(go.transform);
         }
         static void Compact()
         {
@@ -234,9 +203,8 @@ namespace UnityEngine
         /// <summary>One frame of 0.02 s.</summary>
         public static void Step()
         {
-            Time.deltaTime = FrameTime;
             foreach (Behaviour b in behaviours.ToList())
-                if (!b.started && b.onEnabled && !b.Dead) { b.started = true; Guard(b.EngineStart); }
+                if (!b.started && b.onEnabled) { b.started = true; Guard(b.EngineStart); }
             Each("FixedUpdate");
             Physics2D.Step();
             Mouse();
@@ -244,12 +212,12 @@ namespace UnityEngine
             foreach (Timer t in timers.Where(t => t.due <= Time.time + 1e-4f).ToList())
             {
                 timers.Remove(t);
-                if (!(t.owner is Object o) || !o.Dead) Guard(t.act);
+                if (!t.owner.Dead) Guard(t.act);
             }
             DG.Tweening.DOTween.Step(FrameTime);
-            foreach (Behaviour b in behaviours.ToList()) if (b is Animator a && a.onEnabled && !a.Dead) a.Advance(FrameTime);
+            foreach (Behaviour b in behaviours.ToList()) if (b is Animator a && a.onEnabled) a.Advance(FrameTime);
             Each("LateUpdate");
-            foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
+            foreach (GameObject go in destroyQueue.ToList()) DestroyNow(go);
             destroyQueue.Clear();
             Compact();
             down = up = false;
@@ -262,32 +230,27 @@ namespace UnityEngine
         static void Each(string name)
         {
             foreach (Behaviour b in behaviours.ToList())
-                if (b.started && b.onEnabled && !b.Dead && b is MonoBehaviour) Call(b, name);
+                if (b.started && b.onEnabled && b is MonoBehaviour) Call(b, name);
         }
 
         static void Mouse()
         {
             Collider2D hit = Physics2D.UnderMouse();
-            if (!ReferenceEquals(hit, hovered))
-            {
-                if (hovered != null) Send2(hovered.gameObject, "OnMouseExit");
-                if (hit != null) Send2(hit.gameObject, "OnMouseEnter");
-                hovered = hit;
-            }
+            if (!ReferenceEquals(hit, hovered) && hit != null) Send2(hit.gameObject, "OnMouseEnter");
+            hovered = hit;
             if (hit != null) Send2(hit.gameObject, "OnMouseOver");
         }
         /// <summary>Like SendMessage but silent when nobody listens (engine callbacks).</summary>
         internal static void Send2(GameObject go, string name, object arg = null)
         {
             foreach (Component c in go.components.ToList())
-                if (c is MonoBehaviour mb && mb.onEnabled && !mb.Dead) Call(mb, name, arg, arg != null);
+                if (c is MonoBehaviour mb && mb.onEnabled) Call(mb, name, arg);
         }
 
         // ---------- Instantiate ----------
-        internal static Object Clone(Object original, Transform parent)
+        internal static GameObject Clone(GameObject src)
         {
-            if (original is null || original.Dead) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject src = original as GameObject ?? ((Component)original).gameObject;
+            if (src is null || src.Dead) throw new ArgumentException("The Object you want to instantiate is null.");
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             building++;
             GameObject copy;
@@ -295,14 +258,13 @@ namespace UnityEngine
             {
                 copy = CopyTree(src, map);
                 copy.name = src.name + "(Clone)";
-                if (!(parent is null)) copy.transform.SetParent(parent, false);
-                else copy.transform.localPos = src.transform.position; // a root copy sits where the original is in the world
-                foreach (var pair in map.ToList())
-                    if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, c.GetType(), map);
+                copy.transform.localPos = src.transform.position; // a root copy sits where the original is in the world
+                foreach (var pair in map)
+                    if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, map);
             }
             finally { building--; }
             if (building == 0) foreach (GameObject g in Tree(copy)) Refresh(g, false);
-            return original is GameObject ? copy : map[original];
+            return copy;
         }
         static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
         {
@@ -314,7 +276,7 @@ namespace UnityEngine
             map[src.transform] = t;
             foreach (Component c in src.components)
             {
-                if (c is Transform || c.destroyed) continue;
+                if (c is Transform) continue;
                 var n = (Component)Activator.CreateInstance(c.GetType());
                 if (c is Behaviour b) ((Behaviour)n).enabledField = b.enabledField;
                 Attach(go, n);
@@ -328,41 +290,38 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Unity-serialized fields: public or [SerializeField], not [NonSerialized]; engine base classes excluded.</summary>
-        static void CopyFields(object from, object to, Type type, Dictionary<Object, Object> map)
+        /// <summary>Unity-serialized fields (public or [SerializeField], not [NonSerialized]) of the copyable types.</summary>
+        static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
-            for (Type k = type; k != null && k != typeof(MonoBehaviour) && k != typeof(Behaviour) && k != typeof(Component) && k != typeof(object) && k != typeof(ValueType); k = k.BaseType)
+            for (Type k = from.GetType(); k != null; k = k.BaseType)
                 foreach (FieldInfo f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
-                    if (Copyable(f.FieldType)) f.SetValue(to, Convert(f.GetValue(from), map));
-                }
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)) && Copyable(f.FieldType))
+                        f.SetValue(to, Convert(f.GetValue(from), map));
         }
         static bool Copyable(Type t) =>
-            t.IsPrimitive || t.IsEnum || t == typeof(string) || t.IsValueType || typeof(Object).IsAssignableFrom(t)
+            t == typeof(string) || t.IsValueType || typeof(Object).IsAssignableFrom(t)
             || t.IsArray && t.GetArrayRank() == 1 && Copyable(t.GetElementType())
             || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && Copyable(t.GetGenericArguments()[0])
-            || t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t);
+            || t.IsClass && t.IsDefined(typeof(SerializableAttribute), false);
+        /// <summary>A field value's copy: references into the copied hierarchy remapped, arrays, lists and
+        /// [Serializable] objects copied deeply; strings and structs (the game's hold no references) as they are.</summary>
         static object Convert(object v, Dictionary<Object, Object> map)
         {
             switch (v)
             {
-                case null: return null;
+                case null: case string _: case ValueType _: return v;
                 case Object o: return map.TryGetValue(o, out Object c) ? c : o;
-                case string _: return v;
                 case Array a:
                     Array na = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
                     for (int i = 0; i < a.Length; i++) na.SetValue(Convert(a.GetValue(i), map), i);
                     return na;
-                case IList l when v.GetType().IsGenericType:
+                case IList l:
                     var nl = (IList)Activator.CreateInstance(v.GetType());
                     foreach (object e in l) nl.Add(Convert(e, map));
                     return nl;
             }
-            Type t = v.GetType();
-            if (t.IsPrimitive || t.IsEnum || t.Namespace == "UnityEngine" && t.IsValueType) return v;
-            object n = t.IsValueType ? v : Activator.CreateInstance(t, true);
-            CopyFields(v, n, t, map);
+            object n = Activator.CreateInstance(v.GetType(), true);
+            CopyFields(v, n, map);
             return n;
         }
     }
@@ -370,7 +329,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; } = Engine.FrameTime;
+        public static float deltaTime => Engine.FrameTime;
     }
 
     public static class Input
@@ -385,7 +344,7 @@ namespace UnityEngine
     {
         public static int width => 1080;
         public static int height => 1920;
-        public static int sleepTimeout { get; set; }
+        public static int sleepTimeout;
     }
     public static class SleepTimeout { public const int NeverSleep = -1; }
 
@@ -409,24 +368,18 @@ namespace UnityEngine
     /// <summary>Loads from &lt;dataPath&gt;/Resources, cached per path like a loaded asset.</summary>
     public static class Resources
     {
-        static readonly string[] textExt = { ".txt", ".json", ".bytes", ".csv", ".xml" };
-        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-        public static Object Load(string path, Type type)
+        public static T Load<T>(string path) where T : Object
         {
-            string key = type.Name + ":" + path;
-            if (Engine.resources.TryGetValue(key, out Object o)) return o;
+            string key = typeof(T).Name + ":" + path;
+            if (Engine.resources.TryGetValue(key, out Object o)) return (T)o;
             string full = Path.Combine(Engine.dataPath, "Resources", path);
             string dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
-            if (type == typeof(TextAsset))
-            {
-                string f = textExt.Select(e => full + e).FirstOrDefault(File.Exists);
-                if (f != null) o = new TextAsset { name = file, text = File.ReadAllText(f) };
-            }
-            else if (type == typeof(AudioClip) && Directory.Exists(dir)
-                     && Directory.GetFiles(dir, file + ".*").FirstOrDefault(f => !f.EndsWith(".meta")) != null)
+            if (typeof(T) == typeof(TextAsset) && File.Exists(full + ".txt"))
+                o = new TextAsset { name = file, text = File.ReadAllText(full + ".txt") };
+            else if (typeof(T) == typeof(AudioClip) && Directory.Exists(dir) && Directory.GetFiles(dir, file + ".*").Length > 0)
                 o = new AudioClip { name = file };
             if (o != null) Engine.resources[key] = o;
-            return o;
+            return (T)o;
         }
     }
 }

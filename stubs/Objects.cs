@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -13,9 +12,8 @@ namespace UnityEngine
 
     public class Object
     {
-        string _name;
         internal bool destroyed;
-        public virtual string name { get => _name; set => _name = value; }
+        public virtual string name { get; set; }
         internal virtual bool Dead => destroyed;
 
         public static bool operator ==(Object a, Object b)
@@ -27,41 +25,29 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => !(o is null) && !o.Dead;
         public override bool Equals(object o) => o is Object u ? this == u : o is null && Dead;
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name + " (" + GetType().Name + ")";
 
-        /// <summary>Destroyed at the end of the frame (after t seconds when t &gt; 0).</summary>
-        public static void Destroy(Object obj, float t = 0)
+        /// <summary>Destroyed at the end of the frame.</summary>
+        public static void Destroy(GameObject obj)
         {
-            if (obj is null || obj.Dead) return;
-            if (t > 0) Engine.Later(Time.time + t, null, () => Destroy(obj));
-            else Engine.QueueDestroy(obj);
+            if (!(obj is null || obj.destroyed)) Engine.QueueDestroy(obj);
         }
-        public static void DontDestroyOnLoad(Object target)
-        {
-            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.keep = true;
-        }
-        public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent);
-        public static Object Instantiate(Object original) => Engine.Clone(original, null);
+        public static void DontDestroyOnLoad(GameObject target) => target.transform.root.gameObject.keep = true;
+        public static GameObject Instantiate(GameObject original) => Engine.Clone(original);
     }
 
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfField = true, keep, prefab;
-        internal readonly int serial = Engine.NextSerial();
         public Transform transform { get; internal set; }
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, null) { }
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
-            transform = types != null && types.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
+            transform = new Transform();
             Engine.Attach(this, transform);
             Engine.Register(this);
-            if (types != null) foreach (Type t in types) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
+            foreach (Type t in types) AddComponent(t);
         }
         public GameObject gameObject => this;
         public bool activeSelf => activeSelfField;
@@ -84,27 +70,13 @@ namespace UnityEngine
             Engine.Refresh(this, false);
             return c;
         }
-        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-        public Component GetComponent(Type t) => components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c));
+        public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            if (!includeInactive && !activeInHierarchy) return default;
-            T c = GetComponent<T>();
-            if (c != null && !(c is Object o && o == null)) return c;
-            foreach (Transform ch in transform.children.ToList())
-            {
-                c = ch.gameObject.GetComponentInChildren<T>(includeInactive);
-                if (c != null) return c;
-            }
-            return default;
-        }
         public T GetComponentInParent<T>()
         {
             for (Transform t = transform; !(t is null); t = t.parentT) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
             return default;
         }
-        public void SendMessage(string method, object value = null) => Engine.Send(this, method, value, true);
         public static GameObject Find(string path) => Engine.Find(path);
     }
 
@@ -116,19 +88,13 @@ namespace UnityEngine
         public override string name { get => go?.name; set => go.name = value; }
         internal override bool Dead => destroyed || go is null || go.destroyed;
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type t) => go.GetComponent(t);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-        public void SendMessage(string method, object value = null) => go.SendMessage(method, value);
     }
 
     public class Behaviour : Component
     {
         internal bool enabledField = true;
         internal bool awoken, onEnabled, started;
-        public bool enabled { get => enabledField; set { if (enabledField == value) return; enabledField = value; if (go != null) Engine.Refresh(go, false); } }
-        public bool isActiveAndEnabled => onEnabled;
+        public bool enabled { get => enabledField; set { if (enabledField == value) return; enabledField = value; Engine.Refresh(go, false); } }
         internal virtual void EngineStart() => Engine.Call(this, "Start");
     }
 
@@ -136,7 +102,6 @@ namespace UnityEngine
     {
         /// <summary>Calls the method (private too) by name after delay seconds.</summary>
         public void Invoke(string methodName, float time) => Engine.Later(Time.time + time, this, () => Engine.Call(this, methodName));
-        public void CancelInvoke() => Engine.CancelLater(this);
     }
 
     public class Transform : Component, IEnumerable
@@ -144,7 +109,7 @@ namespace UnityEngine
         internal Transform parentT;
         internal readonly List<Transform> children = new List<Transform>();
         internal Vector3 localPos, localScl = Vector3.one;
-        internal Quaternion rot = Quaternion.identity;
+        internal Quaternion rot;
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
         public Transform root { get { Transform t = this; while (!(t.parentT is null)) t = t.parentT; return t; } }
@@ -161,13 +126,13 @@ namespace UnityEngine
             set => localPos = parentT is null ? value : Div(value - parentT.position, parentT.lossyScale);
         }
         /// <summary>World rotation; kept as set, not applied to children.</summary>
-        public Quaternion rotation { get => rot; set => rot = value; }
-        public Vector3 eulerAngles { get => rot.eulerAngles; set => rot = Quaternion.Euler(value.x, value.y, value.z); }
+        public Quaternion rotation { set => rot = value; }
+        public Vector3 eulerAngles => rot.eulerAngles;
         static Vector3 Div(Vector3 a, Vector3 s) => new Vector3(s.x == 0 ? 0 : a.x / s.x, s.y == 0 ? 0 : a.y / s.y, s.z == 0 ? 0 : a.z / s.z);
 
         public void SetParent(Transform p, bool worldPositionStays = true)
         {
-            if (p is null && parentT is null || ReferenceEquals(p, parentT)) return;
+            if (ReferenceEquals(p, parentT)) return;
             Vector3 wp = position, ws = lossyScale;
             parentT?.children.Remove(this);
             parentT = p;
@@ -175,7 +140,7 @@ namespace UnityEngine
             if (worldPositionStays) { localScl = p is null ? ws : Div(ws, p.lossyScale); position = wp; }
             Engine.Refresh(gameObject, true);
         }
-        public void SetAsFirstSibling() { if (parentT is null) return; parentT.children.Remove(this); parentT.children.Insert(0, this); }
+        public void SetAsFirstSibling() { parentT.children.Remove(this); parentT.children.Insert(0, this); }
 
         /// <summary>A child by name or an a/b path of names (inactive children too).</summary>
         public Transform Find(string path)

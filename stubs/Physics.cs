@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's physics (UnityEngine: Rigidbody2D, Collider2D, CircleCollider2D,
-// BoxCollider2D, BoxCollider, Physics.Raycast, Ray, RaycastHit): gravity, world-size shapes (scale and
-// offset applied, rotation ignored), drag, trigger enters, the collider under the mouse and 3D box raycasts.
+// BoxCollider2D, BoxCollider, Physics.Raycast, Ray, RaycastHit): gravity, world-size shapes (scale
+// applied, rotation ignored), drag, trigger enters, the collider under the mouse and 3D box raycasts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,33 +16,30 @@ namespace UnityEngine
         public float drag;
     }
 
-    public class Collider2D : Behaviour
+    public abstract class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
-        internal Vector2 Center => transform.position + Vector3.Scale(transform.lossyScale, offset);
-        internal virtual Vector2 Half => Vector2.zero;
-        internal virtual bool Contains(Vector2 p) => false;
+        internal Vector2 Center => transform.position;
+        internal abstract bool Contains(Vector2 p);
     }
 
     public class CircleCollider2D : Collider2D
     {
         public float radius = 0.5f;
         internal float R { get { Vector3 s = transform.lossyScale; return radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y)); } }
-        internal override Vector2 Half => new Vector2(R, R);
         internal override bool Contains(Vector2 p) => Vector2.Distance(p, Center) <= R;
     }
 
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size = Vector2.one;
-        internal override Vector2 Half { get { Vector3 s = transform.lossyScale; return new Vector2(Math.Abs(size.x * s.x) / 2, Math.Abs(size.y * s.y) / 2); } }
+        internal Vector2 Half { get { Vector3 s = transform.lossyScale; return new Vector2(Math.Abs(size.x * s.x) / 2, Math.Abs(size.y * s.y) / 2); } }
         internal override bool Contains(Vector2 p) { Vector2 c = Center, h = Half; return Math.Abs(p.x - c.x) <= h.x && Math.Abs(p.y - c.y) <= h.y; }
     }
 
     public static class Physics2D
     {
-        public static Vector2 gravity = new Vector2(0, -9.81f);
+        static readonly Vector2 gravity = new Vector2(0, -9.81f);
 
         static IEnumerable<T> Live<T>() where T : Component =>
             Engine.Ordered().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>())
@@ -54,12 +51,12 @@ namespace UnityEngine
             if (a is CircleCollider2D p && b is CircleCollider2D q) return Vector2.Distance(ca, cb) <= p.R + q.R;
             if (a is CircleCollider2D || b is CircleCollider2D)
             {
-                var c = (a as CircleCollider2D) ?? (CircleCollider2D)b; Collider2D box = c == a ? b : a;
+                var c = (a as CircleCollider2D) ?? (CircleCollider2D)b; var box = (BoxCollider2D)(c == a ? b : a);
                 Vector2 cc = c.Center, bc = box.Center, h = box.Half;
                 var near = new Vector2(Mathf.Clamp(cc.x, bc.x - h.x, bc.x + h.x), Mathf.Clamp(cc.y, bc.y - h.y, bc.y + h.y));
                 return Vector2.Distance(near, cc) <= c.R;
             }
-            Vector2 ha = a.Half, hb = b.Half;
+            Vector2 ha = ((BoxCollider2D)a).Half, hb = ((BoxCollider2D)b).Half;
             return Math.Abs(ca.x - cb.x) <= ha.x + hb.x && Math.Abs(ca.y - cb.y) <= ha.y + hb.y;
         }
 
@@ -86,7 +83,7 @@ namespace UnityEngine
                     now.Add((a, b));
                     if (touching.Contains((a, b)) || touching.Contains((b, a))) continue;
                     Engine.Send2(a.gameObject, "OnTriggerEnter2D", b);
-                    if (!b.Dead && !a.Dead) Engine.Send2(b.gameObject, "OnTriggerEnter2D", a);
+                    Engine.Send2(b.gameObject, "OnTriggerEnter2D", a);
                 }
             touching = now;
         }
@@ -100,9 +97,7 @@ namespace UnityEngine
             Collider2D best = null; float bestZ = float.MaxValue;
             foreach (Collider2D c in Live<Collider2D>())
             {
-                float z = c.transform.position.z;
-                if (Math.Abs(ray.direction.z) < 1e-6f) continue;
-                float k = (z - ray.origin.z) / ray.direction.z;
+                float k = (c.transform.position.z - ray.origin.z) / ray.direction.z; // the camera looks along +z
                 if (k < 0) continue;
                 Vector3 p = ray.origin + ray.direction * k;
                 if (c.Contains(p) && k < bestZ) { best = c; bestZ = k; }
@@ -111,10 +106,9 @@ namespace UnityEngine
         }
     }
 
-    public class Collider : Behaviour { }
-    public class BoxCollider : Collider
+    public class BoxCollider : Behaviour
     {
-        public Vector3 center, size = Vector3.one;
+        public Vector3 size = Vector3.one;
     }
 
     public struct Ray
@@ -126,9 +120,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public float distance;
-        public Collider collider;
-        public Transform transform => collider?.transform;
     }
 
     public static class Physics
@@ -138,9 +129,9 @@ namespace UnityEngine
         {
             hit = default; float best = float.MaxValue;
             foreach (GameObject g in Engine.Ordered().Where(g => g.activeInHierarchy))
-                foreach (BoxCollider b in g.GetComponents<BoxCollider>().Where(b => b.enabled))
+                foreach (BoxCollider b in g.GetComponents<BoxCollider>())
                 {
-                    Vector3 s = b.transform.lossyScale, c = b.transform.position + Vector3.Scale(s, b.center);
+                    Vector3 s = b.transform.lossyScale, c = b.transform.position;
                     Vector3 h = new Vector3(Math.Abs(b.size.x * s.x), Math.Abs(b.size.y * s.y), Math.Abs(b.size.z * s.z)) / 2;
                     float t0 = 0, t1 = float.MaxValue;
                     for (int i = 0; i < 3 && t0 <= t1; i++)
@@ -152,7 +143,7 @@ namespace UnityEngine
                         float a = (lo - o) / d, e = (hi - o) / d;
                         t0 = Math.Max(t0, Math.Min(a, e)); t1 = Math.Min(t1, Math.Max(a, e));
                     }
-                    if (t0 <= t1 && t0 < best) { best = t0; hit = new RaycastHit { point = ray.origin + ray.direction * t0, distance = t0, collider = b }; }
+                    if (t0 <= t1 && t0 < best) { best = t0; hit = new RaycastHit { point = ray.origin + ray.direction * t0 }; }
                 }
             return best < float.MaxValue;
         }

@@ -11,11 +11,11 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public bool orthographic = true;
-        public float orthographicSize = 5, fieldOfView = 60, nearClipPlane = 0.3f;
+        const float orthographicSize = 5, fieldOfView = 60, nearClipPlane = 0.3f;
 
         /// <summary>The first active camera in the scene.</summary>
         public static Camera main => Engine.Ordered().Where(g => g.activeInHierarchy)
-            .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+            .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
         /// <summary>Half the view height in world units at distance d (Screen 1080x1920).</summary>
         float Half(float d) => orthographic ? orthographicSize : d * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
@@ -71,7 +71,7 @@ namespace UnityEngine
 
     public class TrailRenderer : Renderer
     {
-        public float time = 5, startWidth = 1, endWidth = 1, widthMultiplier = 1;
+        public float time = 5, startWidth = 1, widthMultiplier = 1;
     }
 
     public class ParticleSystem : Component
@@ -86,7 +86,7 @@ namespace UnityEngine
         {
             readonly ParticleSystem ps;
             internal MainModule(ParticleSystem ps) { this.ps = ps; }
-            public MinMaxGradient startColor { get => new MinMaxGradient(ps.startColor); set => ps.startColor = value.color; }
+            public MinMaxGradient startColor { set => ps.startColor = value.color; }
         }
         public struct MinMaxGradient
         {
@@ -107,22 +107,22 @@ namespace UnityEngine
         List<Event> pending = new List<Event>();
 
         public void AddEvent(string state, float time, string function) => events.Add(new Event { state = state, time = time, function = function });
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0)
+        public void Play(string stateName, int layer, float normalizedTime)
         {
             state = stateName;
             elapsed = 0;
             pending = events.Where(e => e.state == stateName).OrderBy(e => e.time).ToList();
         }
-        internal override void EngineStart() { if (!string.IsNullOrEmpty(defaultState) && state == null) Play(defaultState); }
+        internal override void EngineStart() { if (!string.IsNullOrEmpty(defaultState) && state == null) Play(defaultState, 0, 0); }
         internal void Advance(float dt)
         {
             elapsed += dt;
             string playing = state;
-            while (pending.Count > 0 && pending[0].time <= elapsed + 1e-4f && state == playing && !Dead)
+            while (pending.Count > 0 && pending[0].time <= elapsed + 1e-4f && state == playing)
             {
                 Event e = pending[0];
                 pending.RemoveAt(0);
-                Engine.Send(gameObject, e.function, null, false);
+                Engine.Send(gameObject, e.function);
             }
         }
     }

@@ -26,15 +26,13 @@ namespace UnityEngine.Events
         public void AddPersistentListener(Object target, string method, object argument = null) =>
             persistent.Add(new PersistentCall { target = target, method = method, argument = argument });
         public void AddListener(UnityAction call) => runtime.Add(call);
-        public void RemoveListener(UnityAction call) => runtime.Remove(call);
-        public void RemoveAllListeners() => runtime.Clear();
         /// <summary>Persistent listeners, then run-time ones.</summary>
         public void Invoke()
         {
             foreach (PersistentCall p in persistent.ToList())
             {
                 if (p.target == null) continue;
-                if (!Engine.Call(p.target, p.method, p.argument, p.argument != null))
+                if (!Engine.Call(p.target, p.method, p.argument))
                     Engine.Out.WriteLine("Missing method " + p.method + " on " + p.target.name);
             }
             foreach (UnityAction a in runtime.ToList()) Engine.Guard(() => a());
@@ -47,7 +45,6 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
         public Material material;
     }
 
@@ -63,9 +60,8 @@ namespace UnityEngine.UI
 
     public class Slider : Behaviour
     {
-        public float minValue = 0, maxValue = 1;
         [SerializeField] float _value;
-        public float value { get => _value; set => _value = Mathf.Clamp(value, minValue, maxValue); }
+        public float value { get => _value; set => _value = Mathf.Clamp01(value); }
     }
 
     public class Button : Behaviour
@@ -83,16 +79,14 @@ namespace UnityEngine.EventSystems
         static EventSystem instance;
         public static EventSystem current => instance ??= new EventSystem();
 
-        /// <summary>True when the mouse is inside an active raycast-target Graphic under an active Canvas.</summary>
+        /// <summary>True when the mouse is inside an active Graphic under an active Canvas.</summary>
         public bool IsPointerOverGameObject()
         {
             Vector3 m = Input.mousePosition;
             foreach (GameObject g in Engine.Ordered())
             {
                 if (!g.activeInHierarchy || !(g.transform is RectTransform r)) continue;
-                if (!g.GetComponents<UI.Graphic>().Any(x => x.enabled && x.raycastTarget)) continue;
-                Canvas c = g.GetComponentInParent<Canvas>();
-                if (c == null || !c.enabled) continue;
+                if (g.GetComponent<UI.Graphic>() == null || g.GetComponentInParent<Canvas>() == null) continue;
                 Vector3 p = r.position, s = r.lossyScale;
                 if (Math.Abs(m.x - p.x) <= Math.Abs(r.sizeDelta.x * s.x) / 2 && Math.Abs(m.y - p.y) <= Math.Abs(r.sizeDelta.y * s.y) / 2) return true;
             }
@@ -100,11 +94,7 @@ namespace UnityEngine.EventSystems
         }
     }
 
-    public class PointerEventData
-    {
-        public Vector2 position;
-        public PointerEventData(EventSystem eventSystem) { }
-    }
+    public class PointerEventData { }
     public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
 }
