@@ -1,25 +1,20 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 // The battle (issue 5) in the player's scene: seed 1 puts a 小鬼 (攻击 20, 血量 5) on the left of the first
 // row; the hero has 灵力 5 and 精力 3.
 public class BattleTests
 {
-    static gm G => GameObject.Find("GM").GetComponent<gm>();
-
     // The path, then a step onto the monster's tile: the battle is up with its first cards.
-    static fightSystem Battle([CallerFilePath] string f = "")
+    static fightSystem Battle()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid().ToString("N"));
-        string src = Path.Combine(Path.GetDirectoryName(f), "..", "src");
-        var o = new StringWriter();
-        Program.Run(new[] { "game", "--seed", "1", "--save", dir, "--assets", src }, new StringReader("wait 1\nclick 左按钮\nwait 1\n"), o);
+        string o = Play("wait 1;click 左按钮;wait 1");
         GameObject b = GameObject.Find("战斗模块(Clone)");
-        Assert.True(b != null, o.ToString());
+        Assert.True(b != null, o);
         return b.GetComponent<fightSystem>();
     }
 

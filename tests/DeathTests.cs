@@ -1,30 +1,21 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 // Death, the soul's return and the rewarded ads in scene 0 (issue 6), driven through the buttons as a
 // user would. The first rows come from map/1/0, so the walk to the temple in row 7 is the same for any seed.
 public class DeathTests
 {
-    static string Src([CallerFilePath] string f = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(f), "..", "src"));
-
     static gm 开局()
     {
-        Engine.Reset();
-        UnityEngine.Random.InitState(8);
-        Engine.dataPath = Src();
-        Engine.persistentDataPath = Path.Combine(Path.GetTempPath(), "deathtests-" + Guid.NewGuid().ToString("N"));
-        Engine.RegisterScene(0, GameScene.Build);
-        Engine.LoadScene(0);
-        Engine.Run(1);
+        Play("wait 1", seed: 8);
         return G;
     }
 
-    static gm G => GameObject.Find("GM").GetComponent<gm>();
     static void 点(string path) => Engine.Find(path).GetComponent<Button>().onClick.Invoke();
     static void 走(string buttons) { foreach (char c in buttons) { 点(c == 'L' ? "左按钮" : c == 'M' ? "中按钮" : "右按钮"); Engine.Run(1.2f); } }
 

@@ -2,27 +2,16 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 // Scene 0, the path: the player's jobs 1–7 (start, walking, shops, idle, rest and upgrades, save and
 // continue, GM buttons) and the rules they rest on. The first ten rows come from map/1/0, whose last
 // row is read first: 方块组1 = 6 1 3 3 3 6, 方块组2 = 6 3 2 6 1 4, 方块组3 = 6 6 3 6 6 6, and so on.
 public class PathTests
 {
-    static string Src([CallerFilePath] string f = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(f), "..", "src"));
-    static string NewSave() => Path.Combine(Path.GetTempPath(), "pathtests-" + Guid.NewGuid().ToString("N"));
-
-    /// <summary>Starts the player on a script (";" between commands); the objects stay for the asserts.</summary>
-    static string Play(string script, string save = null, int seed = 1)
-    {
-        var w = new StringWriter();
-        Program.Run(new[] { "game", "--seed", seed.ToString(), "--save", save ?? NewSave(), "--assets", Src() }, new StringReader(script.Replace(';', '\n')), w);
-        return w.ToString();
-    }
-
     /// <summary>Goes on from where Play stopped, as the player's click and wait do.</summary>
     static void Do(string script)
     {
@@ -34,7 +23,6 @@ public class PathTests
         }
     }
 
-    static gm G => GameObject.Find("GM").GetComponent<gm>();
     static block Tile(int row, int col) => G.方块.transform.Find("方块组" + row + "/" + col)?.GetComponent<block>();
     static string Text(string path) => Engine.Find(path).GetComponent<Text>().text;
     static string LastLog(string part) => G.信息栏.transform.GetChild(G.信息栏.transform.childCount - 1).Find("行动/" + part).GetComponent<Text>().text;
