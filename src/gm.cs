@@ -182,7 +182,7 @@ public class gm : MonoBehaviour
     public GameObject 不可销毁;
     public GameObject 角色响应;
 
-    int 挂机倍率;
+    int 挂机倍率 = 1;
     int 精力最高;
     int 灵力最高;
     int 金币最高;
@@ -529,8 +529,7 @@ public class gm : MonoBehaviour
             金币最高 = 6 + 挂机收益等级;
 
             // If HP is not above the largest possible payout, this round is skipped but the timer
-            // has already restarted. 挂机倍率 starts at 0, so before any grass tile the check is "HP
-            // at most 0".
+            // has already restarted.
             if (主角血量 <= (精力最高 + 1) * 挂机倍率)
             {
                 return;
@@ -612,6 +611,7 @@ public class gm : MonoBehaviour
             // The save runs after 到达事件处理. That method may schedule 新方块组 but does not add a row
             // immediately, so the row just reached is still the last child and becomes slot 0.
             写入当前关卡();
+            json信息.writeXinxi();
 
             角色响应.GetComponent<Animator>().Play("角色响应", 0, 0);
         }
@@ -1360,6 +1360,7 @@ public class gm : MonoBehaviour
             obj.GetComponent<blockPos>().当前位置 = i;
             修改子方块(1, obj);
         }
+        写入当前关卡();
     }
 
     public void 新模块开始创建()

@@ -139,10 +139,12 @@ public class PathTests
     [Fact]
     public void IdleExplorationPaysOutAndGrassBoostsTheNext()
     {
-        Play("wait 31");
+        Play("wait 0.1;click GM1;wait 31", null, 3);                   // more 精力 than the largest payout
         gm g = G;
-        Assert.Contains(Enumerable.Range(0, g.信息栏.transform.childCount), i => g.信息栏.transform.GetChild(i).Find("行动/结果").GetComponent<Text>().text == "颇有收获!, 第 1 日");
-        Assert.Equal("探索:", LastLog("头"));
+        Assert.Equal(("颇有收获!, 第 1 日", "探索:"), (LastLog("结果"), LastLog("头")));
+        int[] first = Text("信息栏/信息块(Clone)/续/描述").Split(' ').Where(w => int.TryParse(w.Trim(','), out _)).Select(w => int.Parse(w.Trim(','))).ToArray();
+        Assert.Equal(first[2], g.金币);                                   // 挂机倍率 1: up to 4 灵力, 6 精力, 7 金币
+        Assert.True(first.All(v => v >= -1 && v <= 7) && first.Any(v => v > 0), string.Join(" ", first));
         block b = Tile(5, 1);
         (g.当前块, b.类型, b.攻击, g.主角血量) = (b.gameObject, 4, 8, 1000);
         for (int seed = 0; g.挂机收益时间 != -999; seed++)
@@ -197,14 +199,19 @@ public class PathTests
     public void SaveAndContinueRestoresStatsAndTheRowsAhead()
     {
         string save = NewSave();
-        Play("wait 1;click GM2;click 中按钮;wait 1;click 中按钮;wait 1;click GM4;click 休息按钮;click 收益购买;click 属性;click 主角洞悉0", save);
+        Func<int, string[]> rows = from => Enumerable.Range(from, 8).Select(r => string.Join(",", Enumerable.Range(1, 6).Select(c => Tile(r, c).类型 + Tile(r, c).名字))).ToArray();
+        Play("wait 1;click GM2;click GM4;click 休息按钮;click 收益购买;click 属性;click 主角洞悉0", save);   // saved before any step
+        string[] ahead = rows(2);
+        Play("wait 1", save, 2);
+        Assert.Equal(ahead, rows(1));                                      // it goes on from the second row
+        Do("click 中按钮;wait 1");                                         // quit right after the first arrival
         gm g = G;
         var stats = (g.主角攻击, g.主角血量, g.金币, g.天道, g.道中计数, g.挂机收益等级, g.主角属性.洞悉, g.主角消耗.洞悉次数);
-        var ahead = Enumerable.Range(3, 8).Select(r => string.Join(",", Enumerable.Range(1, 6).Select(c => Tile(r, c).类型 + Tile(r, c).名字))).ToList();
-        Play("wait 1", save, 2);
+        ahead = rows(2);
+        Play("wait 1", save, 3);
         g = G;
         Assert.Equal(stats, (g.主角攻击, g.主角血量, g.金币, g.天道, g.道中计数, g.挂机收益等级, g.主角属性.洞悉, g.主角消耗.洞悉次数));
-        Assert.Equal(ahead, Enumerable.Range(1, 8).Select(r => string.Join(",", Enumerable.Range(1, 6).Select(c => Tile(r, c).类型 + Tile(r, c).名字))));
+        Assert.Equal(ahead, rows(1));
         Assert.Equal((3, 0), (g.当前位置x, g.当前位置y));                 // the next step goes to 方块组1
         Assert.Equal(g.主角攻击.ToString(), Text("灵力t"));
     }
