@@ -15,6 +15,7 @@ public class LoopClip : MonoBehaviour
     void Start()
     {
         t = 0;
+        end = from;
         if (renderer != null)
         {
             m = this.renderer.material;
@@ -49,9 +50,9 @@ public class LoopClip : MonoBehaviour
             t = 0;
         }
 
-        // end only ever holds the last _Clip value written, so once it comes within 0.1 of to,
-        // updates stop.
-        if (end > to - 0.1)
+        // end holds from, then the last _Clip value written, so once it comes within 0.1 of to,
+        // updates stop, whichever way the clip runs.
+        if (Mathf.Abs(end - to) < 0.1)
         {
             return;
         }

@@ -243,7 +243,8 @@ public class Mapdir : MonoBehaviour
        
     }
     public void 保存文件() {
-        string aa = Resources.Load<TextAsset>("map/" + 当前关卡类型 + "/" + 关卡).text;
+        // A level file that did not exist before 保存 has no asset yet; it starts from an empty table.
+        string aa = Resources.Load<TextAsset>("map/" + 当前关卡类型 + "/" + 关卡)?.text ?? "";
         JsonData getdata = JsonMapper.ToObject(aa);
         for (int i = 0; i < 地面list.Count; i++)
         {
@@ -298,10 +299,9 @@ public class Mapdir : MonoBehaviour
     }
     /// 设置xy
     public void 设置XY() {
-        // int.Parse throws on non-numeric input, so the grid stays unchanged when either field is
-        // invalid.
-        宽 = int.Parse(X.text);
-        高 = int.Parse(Y.text);
+        // int.Parse throws on non-numeric input. Both fields are parsed before either is set, so the
+        // size and the grid stay unchanged when either field is invalid.
+        (宽, 高) = (int.Parse(X.text), int.Parse(Y.text));
         删除场景();
         新建场景();
     }
@@ -421,7 +421,7 @@ public class Mapdir : MonoBehaviour
         {
             index = 当前需要加载的场景;
         }
-        string aa = Resources.Load<TextAsset>("map/" + 当前关卡类型 + "/" + 关卡).text;
+        string aa = Resources.Load<TextAsset>("map/" + index + "/" + 关卡).text;
         JsonData getdata = JsonMapper.ToObject(aa);
         // The size is read before 新建场景 so that the new grid and the saved indices line up.
         宽 = (int)getdata[1001.ToString()];

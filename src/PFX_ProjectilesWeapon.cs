@@ -12,8 +12,12 @@ public class PFX_ProjectilesWeapon : MonoBehaviour
     void LateUpdate()
     {
 	
-        // When the mouse ray hits no collider, the frame ends here, so aiming, button tracking and
-        // the fire timer all pause.
+        // A release is seen wherever the pointer is. When the mouse ray hits no collider, the frame
+        // ends here, so aiming, the press and the fire timer all pause.
+        if (Input.GetMouseButtonUp(0))
+        {
+            _isButtonHold = false;
+        }
         var rayCastResult = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out var vector3);
         if(!rayCastResult)
             return;
@@ -24,10 +28,6 @@ public class PFX_ProjectilesWeapon : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             _isButtonHold = true;
-        }
-        else if (Input.GetMouseButtonUp(0))
-        {
-            _isButtonHold = false;
         }
 
         // The timer keeps running while the button is up, so a press after a pause fires on its

@@ -82,6 +82,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Deg2Rad = (float)Math.PI / 180f;
+        public static float Abs(float f) => Math.Abs(f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0, 1);

@@ -37,9 +37,10 @@ public class EditorTests : IDisposable
     [Fact]
     public void SetXYBuildsTheGridAndBacksTheCameraOff()
     {
-        string o = Run("type X 10\ntype Y 8\nclick 设置XY\nwait 0.02\npos 中心/空地(Clone)\ntype X abc\nclick 设置XY\nwait 0.02");
+        string o = Run("type X 10\ntype Y 8\nclick 设置XY\nwait 0.02\npos 中心/空地(Clone)\ntype X 7\ntype Y abc\nclick 设置XY\nwait 0.02");
         Assert.Contains("中心/空地(Clone): (-4.5, 3.5, 0)", o);      // top left; even sizes shift by half a tile
-        Assert.Contains("FormatException", o);                     // a bad X leaves the grid
+        Assert.Contains("FormatException", o);                     // a bad Y leaves the size and the grid
+        Assert.Equal((10, 8), (M.宽, M.高));
         Assert.Equal(80, M.地面list.Count);
         Assert.Equal(80, M.transform.childCount);
         Assert.Equal(new Vector3(1, 0, -16.4f), Camera.main.transform.position);

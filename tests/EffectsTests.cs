@@ -19,6 +19,15 @@ public class EffectsTests
         Assert.InRange(held, 0.9f, 1f);
         Engine.Run(2);                                // t wraps to 0 meanwhile, the value stays
         Assert.Equal(held, m.GetFloat("_Clip"));
+
+        Load();                                       // run downward, from 1 to 0
+        m = Engine.Find("Canvas/_Image").GetComponent<Image>().material;
+        LoopClip c = Engine.Find("Canvas/_Image").GetComponent<LoopClip>();
+        (c.from, c.to) = (1, 0);
+        Engine.Run(1);
+        Assert.Equal(0.5f, m.GetFloat("_Clip"), 2);
+        Engine.Run(2);
+        Assert.InRange(m.GetFloat("_Clip"), 0f, 0.1f);
     }
 
     [Fact]
@@ -38,8 +47,9 @@ public class EffectsTests
         Engine.Run(1);
         Assert.Equal(342.47f, w.eulerAngles.x, 1);
         Assert.All(ps, p => Assert.Equal(5, p.emitted));
+        Engine.SetButton(false);                      // released off the target
+        Engine.Run(0.1f);
         Engine.SetMouse(800, 960);                    // back on the target, to the right
-        Engine.SetButton(false);
         Engine.Run(1);
         Assert.Equal(17.8f, w.eulerAngles.y, 1);
         Assert.All(ps, p => Assert.Equal(5, p.emitted));
