@@ -628,7 +628,7 @@ public class fightSystem : MonoBehaviour
         kp2.transform.localScale = new Vector3(1, 1, 1);
         kp2.GetComponent<kapai>().标志 = 标志;
         kp2.GetComponent<kapai>().类型 = 当前角色;
-        kp1.GetComponent<kapai>().卡牌类型 = 0;
+        kp2.GetComponent<kapai>().卡牌类型 = 0;
 
         kp2.GetComponent<kapai>().卡牌位置 = new Vector3(160, -880);
         kp2.GetComponent<kapai>().中间点 = new Vector3(-78, -580);
@@ -648,7 +648,7 @@ public class fightSystem : MonoBehaviour
         kp3.transform.localScale = new Vector3(1, 1, 1);
         kp3.GetComponent<kapai>().标志 = 标志;
         kp3.GetComponent<kapai>().类型 = 当前角色;
-        kp1.GetComponent<kapai>().卡牌类型 = 0;
+        kp3.GetComponent<kapai>().卡牌类型 = 0;
 
         kp3.GetComponent<kapai>().卡牌位置 = new Vector3(380, -880);
         kp3.GetComponent<kapai>().中间点 = new Vector3(67, -350);

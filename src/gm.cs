@@ -715,15 +715,15 @@ public class gm : MonoBehaviour
         {
             return;
         }
-        // 操作 is cleared before the busy check, so only 操作2 can block the move. 上一次移动 is still
-        // stamped, which means a blocked tap also restarts the cooldown.
-        操作 = false;
+        // 上一次移动 is stamped before the busy check, which means a blocked tap also restarts the
+        // cooldown.
         上一次移动 = Time.time;
 
         if (操作 || 操作2)
         {
             return;
         }
+        操作 = false;
 
         // At the edge columns (1 and 6), a move toward the wall is turned into a straight move so
         // that the column stays within 1 to 6.
@@ -1405,10 +1405,10 @@ public class gm : MonoBehaviour
     /// <param name="obj"></param>
     public void 修改子方块(int id, GameObject obj)
     {
-        // One column from 1 to 6 is chosen to have its boss stats halved. This happens only when
-        // 道中计数 is above 49. Otherwise the value -999 matches no column.
+        // One column from 1 to 6 is chosen to have its boss stats halved. This happens only on the
+        // boss row, when 道中计数 has reached 49. Otherwise the value -999 matches no column.
         int 等级差距几率总 = -999;
-        if (道中计数 > 49)
+        if (道中计数 >= 49)
         {
             等级差距几率总 = UnityEngine.Random.Range(1, 7);
         }

@@ -76,7 +76,7 @@ float 度= Vector3.Distance(new Vector2(保留X, 摇荡点.x), transform.localPo
             }
             if (!切换 && Time.time - 下一次切换 > 切换时间)
             {
-                float 度 = Vector3.Distance(new Vector2(保留X, 摇荡点.x), transform.localPosition);
+                float 度 = Vector3.Distance(new Vector2(保留X, 摇荡点.y), transform.localPosition);
 
                 切换 = true;
                 下一次切换 = Time.time;
