@@ -175,7 +175,7 @@ public class hunpo : MonoBehaviour
                 guihuo.transform.Find("Trail (2)").GetComponent<TrailRenderer>().startWidth = ((suiji - 30f) / -90f) * 0.5f;
 
 
-                guihuo.GetComponent<Rigidbody2D>().gravityScale = UnityEngine.Random.Range((float)(0.1), (float)(0.23));
+                guihuo.GetComponent<Rigidbody2D>().gravityScale = UnityEngine.Random.Range(0.1f, 0.23f);
                 星火间隔 = UnityEngine.Random.Range(星火最小间隔, 星火折中间隔);
             }
 
@@ -265,7 +265,7 @@ public class hunpo : MonoBehaviour
             guihuo.transform.position = this.transform.position;
             guihuo.transform.Find("Trail").GetComponent<TrailRenderer>().startWidth = ((suiji - 50f) / -70f) * 0.5f*(血量 / 100f);
             guihuo.transform.Find("Trail (2)").GetComponent<TrailRenderer>().startWidth = ((suiji - 50f) / -70f) * 0.5f * (血量 / 100f);
-            guihuo.GetComponent<Rigidbody2D>().gravityScale = UnityEngine.Random.Range((float)(0.25), (float)(0.5));
+            guihuo.GetComponent<Rigidbody2D>().gravityScale = UnityEngine.Random.Range(0.25f, 0.5f);
             SoundManager.Instance.PlayEffect(SoundName.魂消, 1f);
         }
         else if (collision.GetComponent<suijimove>().种类 == 2)

@@ -46,7 +46,7 @@ public class monster : MonoBehaviour
             {
                 血量 = 0;
             }
-            血条.value =(float)血量/ (float)总血量;
+            血条.value =(float)血量/ 总血量;
             // The trailing bar eases down to the real bar over 2 seconds.
             回溯.DOValue(血条.value, 2f);
             if (血量==0)
@@ -100,7 +100,7 @@ public class monster : MonoBehaviour
         受害量 += 值;
         // The bar shows pending damage at once, before health drops. Example: 100 health, 30
         // pending, 200 total gives 0.35.
-        血条.value = (float)(血量-受害量) / (float)总血量;
+        血条.value = (float)(血量-受害量) / 总血量;
         伤害显示.GetComponent<Text>().text = 值.ToString();
         伤害.GetComponent<Animator>().Play("怪物小受伤", 0, 0);
         SoundManager.Instance.PlayEffect(SoundName.攻击, 1f);

@@ -67,17 +67,17 @@ public class shopEntry : MonoBehaviour
         if (等级 == 0)
         {
             dengji = "下品";
-            this.transform.Find("名").GetComponent<Text>().color = new Color((float)((float)46 / 255), (float)((float)207 / 255), (float)((float)253 / 255));
+            this.transform.Find("名").GetComponent<Text>().color = new Color(46f / 255, 207f / 255, 253f / 255);
         }
         if (等级 == 1)
         {
             dengji = "中品";
-            this.transform.Find("名").GetComponent<Text>().color = new Color((float)((float)253 / 255), (float)((float)225 / 255), (float)((float)46 / 255));
+            this.transform.Find("名").GetComponent<Text>().color = new Color(253f / 255, 225f / 255, 46f / 255);
         }
         if (等级 == 2)
         {
             dengji = "上品";
-            this.transform.Find("名").GetComponent<Text>().color = new Color((float)((float)255 / 255), (float)((float)86 / 255), (float)((float)86 / 255));
+            this.transform.Find("名").GetComponent<Text>().color = new Color(255f / 255, 86f / 255, 86f / 255);
 
         }
         this.transform.Find("名").GetComponent<Text>().text = dengji + 名称;

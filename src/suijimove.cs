@@ -89,10 +89,10 @@ public class suijimove : MonoBehaviour
         if (!类型)
         {
             var mains = part[0].main;
-            mains.startColor = new ParticleSystem.MinMaxGradient(new Color((float)(45f / 255), (float)(106f / 255), (float)(1), (float)1));
+            mains.startColor = new ParticleSystem.MinMaxGradient(new Color(45f / 255, 106f / 255, 1, 1));
 
             mains = part[1].main;
-            mains.startColor = new ParticleSystem.MinMaxGradient(new Color((float)(45f / 255), (float)(106f / 255), (float)(1), (float)1));
+            mains.startColor = new ParticleSystem.MinMaxGradient(new Color(45f / 255, 106f / 255, 1, 1));
         }
 
     }
