@@ -90,13 +90,11 @@ public class Mapdir : MonoBehaviour
                 动态距离 = y;
             }
 
-            float 距离 = 0;
             if (宽 > 高)
             {
                 动态距离 += (宽 - 高) * 1.2f;
             }
-            // 距离 stays 0, so the camera x is always 1.
-            camera.transform.position = new Vector3(1+距离, 0, -10 - 动态距离);
+            camera.transform.position = new Vector3(1, 0, -10 - 动态距离);
         }
         else
         {
@@ -111,8 +109,7 @@ public class Mapdir : MonoBehaviour
         go1.GetComponent<kuai>().位置 = 位置;
         go1.GetComponent<kuai>().模块类型 = 6;
         go1.transform.SetParent(gameObject.transform);
-        var dd = vec;
-        go1.transform.position = dd;
+        go1.transform.position = vec;
         if (边 == true)
         {
             // Border tiles go through 更换模块类型, which also copies the 空地 template's sprite and
@@ -253,8 +250,8 @@ public class Mapdir : MonoBehaviour
             getdata[i.ToString()] = 地面list[i].GetComponent<kuai>().模块类型;
         }
         getdata["type"] = 当前关卡类型;
-        getdata[1001.ToString()] = 宽;
-        getdata[1002.ToString()] = 高;
+        getdata["1001"] = 宽;
+        getdata["1002"] = 高;
         string savestring = getdata.ToJson();
         ReWriteMyTxtByFileStreamTxt(savestring);
     }
@@ -295,7 +292,7 @@ public class Mapdir : MonoBehaviour
     /// 下一关
     /// </summary>
     public void 下一关() {
-        设置关卡ID(int.Parse((关卡 + 1).ToString()));
+        设置关卡ID(关卡 + 1);
     }
     /// 设置xy
     public void 设置XY() {
@@ -315,7 +312,6 @@ public class Mapdir : MonoBehaviour
     }
     public void 加载场景数量(int index = 1) {
         当前需要加载的场景 = index;
-        fullPath = "/Resources/map";
         fullPath = Application.dataPath + "/Resources/map/" + 当前关卡类型 + "/";
         if (lvname == null)
         {
@@ -376,7 +372,7 @@ public class Mapdir : MonoBehaviour
     }
     public void GetFiles()
     {
-        string path = string.Format("{0}", Application.streamingAssetsPath);
+        string path = Application.streamingAssetsPath;
         if (Directory.Exists(path))
         {
            
@@ -424,8 +420,8 @@ public class Mapdir : MonoBehaviour
         string aa = Resources.Load<TextAsset>("map/" + index + "/" + 关卡).text;
         JsonData getdata = JsonMapper.ToObject(aa);
         // The size is read before 新建场景 so that the new grid and the saved indices line up.
-        宽 = (int)getdata[1001.ToString()];
-        高 = (int)getdata[1002.ToString()];
+        宽 = (int)getdata["1001"];
+        高 = (int)getdata["1002"];
         当前关卡类型 = (int)getdata["type"];
         删除场景();
        
