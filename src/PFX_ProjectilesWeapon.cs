@@ -18,10 +18,10 @@ public class PFX_ProjectilesWeapon : MonoBehaviour
         {
             _isButtonHold = false;
         }
-        var rayCastResult = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out var vector3);
+        var rayCastResult = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out var hit);
         if(!rayCastResult)
             return;
-        var direction = vector3.point - transform.position;
+        var direction = hit.point - transform.position;
         var rot       = Quaternion.LookRotation(direction);
         transform.rotation = rot;
 	

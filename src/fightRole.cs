@@ -162,7 +162,7 @@ public class fightRole : MonoBehaviour
         for (int i = 1; i <= segmentNum; i++)
         {
             //按照参数方程求解（微积分），传入三个点（起始点，控制点，终点）和一个t值(当前点),返回的对应的贝赛尔点坐标。
-            Vector3 pixel = CalculateCubicBezierPoint(i / (float)segmentNum, startPoint, controlPoint, endPoint);
+            Vector3 pixel = CalculateQuadraticBezierPoint(i / (float)segmentNum, startPoint, controlPoint, endPoint);
 
             // t runs from 1/segmentNum to 1, so path[0] is already past startPoint and the last
             // entry equals endPoint exactly.
@@ -172,12 +172,11 @@ public class fightRole : MonoBehaviour
         return path;
     }
     //根据参数方程计算贝塞尔点坐标，传入三个点（起始点，控制点，终点）和一个t值
-    static Vector3 CalculateCubicBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
+    static Vector3 CalculateQuadraticBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
     {
         float u = 1 - t;
         float tt = t * t;
-        // Despite the name, this is the quadratic form (1-t)²p0 + 2(1-t)t·p1 + t²p2 with a single
-        // control point.
+        // The quadratic form (1-t)²p0 + 2(1-t)t·p1 + t²p2 with a single control point.
         return u * u * p0 + 2 * u * t * p1 + tt * p2;
     }
 }

@@ -201,7 +201,7 @@ float 度= Vector3.Distance(new Vector2(保留X, 摇荡点.x), transform.localPo
         for (int i = 1; i<= segmentNum; i++)
         {
             //根据阶数求出第i个点位置
-            Vector3 pixel = CalculateCubicBezierPoint(i / (float)segmentNum, startPoint, controlPoint, endPoint);
+            Vector3 pixel = CalculateQuadraticBezierPoint(i / (float)segmentNum, startPoint, controlPoint, endPoint);
             path[i - 1] = pixel;//添加到数组中
         }
         return path;
@@ -210,9 +210,8 @@ float 度= Vector3.Distance(new Vector2(保留X, 摇荡点.x), transform.localPo
     /// <summary>
     /// 根据公式求时间t这一刻的的贝塞尔曲线的点
     /// </summary>
-    private static Vector3 CalculateCubicBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
+    private static Vector3 CalculateQuadraticBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
     {
-        // Quadratic Bézier despite the method name: three control points.
         float u = 1 - t;
         float tt = t * t;
         //最终的位置 = u平方乘P0 加上2乘u乘t乘p1 加上 t平方乘p2

@@ -103,7 +103,7 @@ public class xiaohun : MonoBehaviour
         for (int i = 1; i <= segmentNum; i++)
         {
             //根据阶数求出第i个点位置
-            Vector3 pixel = CalculateCubicBezierPoint(i / (float)segmentNum, startPoint, controlPoint, endPoint);
+            Vector3 pixel = CalculateQuadraticBezierPoint(i / (float)segmentNum, startPoint, controlPoint, endPoint);
             path[i - 1] = pixel;//添加到数组中
         }
         return path;
@@ -112,7 +112,7 @@ public class xiaohun : MonoBehaviour
     /// <summary>
     /// 根据公式求时间t这一刻的的贝塞尔曲线的点
     /// </summary>
-    private static Vector3 CalculateCubicBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
+    private static Vector3 CalculateQuadraticBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
     {
         float u = 1 - t;
         float tt = t * t;
