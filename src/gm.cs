@@ -755,7 +755,7 @@ public class gm : MonoBehaviour
 
         // The target is the next row by name ("方块组" plus y + 1), and the tile within it is named
         // by its column, 1 to 6.
-        GameObject obj = ((GameObject)方块.transform.Find("方块组" + (当前位置y + 1).ToString()).gameObject.transform.Find(id.ToString()).gameObject);
+        GameObject obj = 方块.transform.Find("方块组" + (当前位置y + 1).ToString()).gameObject.transform.Find(id.ToString()).gameObject;
         当前块 = obj; //当前块
 
         当前位置y = 当前位置y + 1;
@@ -1193,8 +1193,8 @@ public class gm : MonoBehaviour
 
         亡魂 = obj.transform.Find("主体").Find("拖尾粒子").gameObject;
 
-        ((GameObject)obj.transform.Find("主体").Find("拖尾粒子").gameObject).GetComponent<hunpo>().确定时间 = ((float)天道 / 2401f) * 225;
-        ((GameObject)obj.transform.Find("主体").Find("拖尾粒子").gameObject).GetComponent<hunpo>().确定时间 = (((GameObject)obj.transform.Find("主体").Find("拖尾粒子").gameObject).GetComponent<hunpo>().确定时间 < 25) ? 25 : ((GameObject)obj.transform.Find("主体").Find("拖尾粒子").gameObject).GetComponent<hunpo>().确定时间;
+        obj.transform.Find("主体").Find("拖尾粒子").gameObject.GetComponent<hunpo>().确定时间 = ((float)天道 / 2401f) * 225;
+        obj.transform.Find("主体").Find("拖尾粒子").gameObject.GetComponent<hunpo>().确定时间 = (obj.transform.Find("主体").Find("拖尾粒子").gameObject.GetComponent<hunpo>().确定时间 < 25) ? 25 : obj.transform.Find("主体").Find("拖尾粒子").gameObject.GetComponent<hunpo>().确定时间;
 
         相机.gameObject.SetActive(false);
         this.gameObject.transform.Find("主体").gameObject.SetActive(false);
@@ -1223,7 +1223,7 @@ public class gm : MonoBehaviour
         精力t.text = 主角血量.ToString();
         修为t.text = 修为.ToString() + " / " + 修为等级().ToString();
         金币t.text = 金币.ToString();
-        天道t.text = (天道 + " 年").ToString();
+        天道t.text = 天道 + " 年";
 
         下一次天道.text = (道中计数).ToString();
 
@@ -1282,11 +1282,11 @@ public class gm : MonoBehaviour
         GameObject obj;
         if (总列数 % 2 == 1)
         {
-            obj = ((GameObject)Instantiate(方块组[1]));
+            obj = Instantiate(方块组[1]);
         }
         else
         {
-            obj = ((GameObject)Instantiate(方块组[0]));
+            obj = Instantiate(方块组[0]);
         }
         修改子方块(1, obj);
 
@@ -1328,11 +1328,11 @@ public class gm : MonoBehaviour
             GameObject obj;
             if (总列数 % 2 == 1)
             {
-                obj = ((GameObject)Instantiate(方块组[1]));
+                obj = Instantiate(方块组[1]);
             }
             else
             {
-                obj = ((GameObject)Instantiate(方块组[0]));
+                obj = Instantiate(方块组[0]);
             }
             obj.transform.parent = 方块.transform;
             obj.name = "方块组" + 总列数.ToString();
@@ -1822,8 +1822,8 @@ public class gm : MonoBehaviour
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[1];
                     // Destroy takes effect at the end of the frame, so the children of this tile
                     // are still findable within this method.
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
                     obj.transform.Find(i.ToString()).GetComponent<block>().名字 = 信息设置.获取宝藏秘宝信息(关卡等级);
                     int weaponDown = 0;
@@ -1844,8 +1844,8 @@ public class gm : MonoBehaviour
                 case 3:
                     //宝藏药水
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[2];
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
                     obj.transform.Find(i.ToString()).GetComponent<block>().名字 = 信息设置.获取宝藏丹药信息(关卡等级);
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
                     int potionDown = 0;
@@ -1867,8 +1867,8 @@ public class gm : MonoBehaviour
                     //探索
 
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[3];
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
                     obj.transform.Find(i.ToString()).GetComponent<block>().攻击 = UnityEngine.Random.Range(1, 10);
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
@@ -1893,8 +1893,8 @@ public class gm : MonoBehaviour
                     //遗迹
 
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[4];
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
                     obj.transform.Find(i.ToString()).GetComponent<block>().名字 = 信息设置.获取遗迹名();
                     obj.transform.Find(i.ToString()).transform.Find("单独").gameObject.SetActive(true);
                     int newValue = 获取宝藏等级();
@@ -1919,26 +1919,26 @@ public class gm : MonoBehaviour
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
                     // A plain tile removes everything but its background image. 写入当前关卡 reads only
                     // the block component, so this does not affect saving.
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("标").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("背景").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("名称").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("标").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("背景").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("名称").gameObject);
                     break;
                 case 7:
                     //商城
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[6];
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
                     obj.transform.Find(i.ToString()).GetComponent<block>().名字 = "寺庙";
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
                     break;
                 case 8:
                     //道馆
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[7];
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
                     obj.transform.Find(i.ToString()).GetComponent<block>().名字 = "道馆";
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
@@ -1946,8 +1946,8 @@ public class gm : MonoBehaviour
                 case 9:
                     //城镇
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[8];
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
                     obj.transform.Find(i.ToString()).GetComponent<block>().名字 = "城镇";
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
@@ -1955,8 +1955,8 @@ public class gm : MonoBehaviour
                 case 10:
                     //魅魔
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[9];
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
                     obj.transform.Find(i.ToString()).GetComponent<block>().名字 = "双修";
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
@@ -1964,8 +1964,8 @@ public class gm : MonoBehaviour
                 case 11:
                     //少女
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[10];
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject));
-                    Destroy(((GameObject)obj.transform.Find(i.ToString()).transform.Find("血量").gameObject));
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("攻击").gameObject);
+                    Destroy(obj.transform.Find(i.ToString()).transform.Find("血量").gameObject);
                     obj.transform.Find(i.ToString()).GetComponent<block>().名字 = "双修";
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
@@ -2055,11 +2055,11 @@ public class gm : MonoBehaviour
             GameObject obj;
             if (总列数 % 2 == 1)
             {
-                obj = ((GameObject)Instantiate(方块组[1]));
+                obj = Instantiate(方块组[1]);
             }
             else
             {
-                obj = ((GameObject)Instantiate(方块组[0]));
+                obj = Instantiate(方块组[0]);
             }
 
             for (int t = 0; t < 6; t++)
@@ -2178,8 +2178,8 @@ public class gm : MonoBehaviour
             case 2:
                 //宝藏-武器
                 obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[1];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
                 obj.transform.Find(id.ToString()).GetComponent<block>().名字 = 名字;
                 obj.transform.Find(id.ToString()).GetComponent<block>().奖励 = 奖励;
@@ -2192,8 +2192,8 @@ public class gm : MonoBehaviour
             case 3:
                 //宝藏药水
                 obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[2];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
                 obj.transform.Find(id.ToString()).GetComponent<block>().名字 = 名字;
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
                 obj.transform.Find(id.ToString()).GetComponent<block>().奖励 = 奖励;
@@ -2207,8 +2207,8 @@ public class gm : MonoBehaviour
                 //探索
 
                 obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[3];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
                 obj.transform.Find(id.ToString()).transform.Find("单独").gameObject.SetActive(true);
@@ -2222,8 +2222,8 @@ public class gm : MonoBehaviour
                 //遗迹
 
                 obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[4];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
                 obj.transform.Find(id.ToString()).GetComponent<block>().名字 = 名字;
                 obj.transform.Find(id.ToString()).transform.Find("单独").gameObject.SetActive(true);
                 // The relic level is re-rolled on reload, so the number shown can change from the
@@ -2241,26 +2241,26 @@ public class gm : MonoBehaviour
             case 6:
                 //荒原
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("标").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("背景").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("名称").gameObject));             
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("标").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("背景").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("名称").gameObject);             
                 break;
             case 7:
                 //商城
                 obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[6];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
                 obj.transform.Find(id.ToString()).GetComponent<block>().名字 = "寺庙";
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
                 break;
             case 8:
                 //道馆
                 obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[7];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
                 obj.transform.Find(id.ToString()).GetComponent<block>().名字 = "道馆";
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
@@ -2268,8 +2268,8 @@ public class gm : MonoBehaviour
             case 9:
                 //城镇
                 obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[8];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
                 obj.transform.Find(id.ToString()).GetComponent<block>().名字 = "城镇";
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
@@ -2277,8 +2277,8 @@ public class gm : MonoBehaviour
             case 10:
                 //魅魔
                 obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[9];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
                 obj.transform.Find(id.ToString()).GetComponent<block>().名字 = "双修";
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
@@ -2286,8 +2286,8 @@ public class gm : MonoBehaviour
             case 11:
                 //少女
                 obj.transform.Find(id.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 方块图[10];
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject));
-                Destroy(((GameObject)obj.transform.Find(id.ToString()).transform.Find("血量").gameObject));
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("攻击").gameObject);
+                Destroy(obj.transform.Find(id.ToString()).transform.Find("血量").gameObject);
                 obj.transform.Find(id.ToString()).GetComponent<block>().名字 = "双修";
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
@@ -2407,7 +2407,7 @@ public class gm : MonoBehaviour
     {
         int dd = ((高 - 低) * 100);
         值 = (值 - 低) * 100;
-        float t = (float)值 / (float)dd;
+        float t = (float)值 / dd;
         if (t <= 0.35f)
         {
             return 0;
@@ -2894,7 +2894,7 @@ public class gm : MonoBehaviour
         商城.GetComponent<Animator>().Play("商城退", 0, 0);
         for (int i = 0; i < 商城.transform.Find("条目").childCount; i++)
         {
-            Destroy(((GameObject)商城.transform.Find("条目").GetChild(i).gameObject));
+            Destroy(商城.transform.Find("条目").GetChild(i).gameObject);
         }
     }
 
@@ -3062,7 +3062,7 @@ public class gm : MonoBehaviour
         // 10000 = 1000, and a final HP of 150 gives 2000. 死亡惩罚 later divides this by 10000 to get
         // the share of the peak stats that carries over. 游戏结束 sets it back to 0, so a death that
         // goes through there carries nothing.
-        死亡等级 = (int)((0.2f / ((float)最终血量 / (float)150)) * 10000);
+        死亡等级 = (int)((0.2f / ((float)最终血量 / 150)) * 10000);
         json信息.writeXinxi();
     }
 
@@ -3965,7 +3965,7 @@ public class gm : MonoBehaviour
         int 计算 = 100;
         for (int i = 1; i < 等级s; i++)
         {
-            计算 += 100 + (int)((float)100 * 增值);
+            计算 += 100 + (int)(100 * 增值);
         }
         计算 *= 1;
         return 计算;
