@@ -274,7 +274,6 @@ public class gm : MonoBehaviour
         try
         {
             SoundManager.Instance.Init();
-            bool isplaying = SoundManager.Instance.m_ASBGM.isPlaying;
             SoundManager.Instance.PlayBGM(随机音乐(),1f);
 
             SoundManager.Instance.m_ASBGM.volume = 0.85f;
@@ -1487,9 +1486,7 @@ public class gm : MonoBehaviour
                 case 1:
                     //关卡怪物
 
-                    int guaiwutupian1 = 1;
-
-                    guaiwutupian1 = 信息设置.获取关卡怪物随机(关卡等级);
+                    int guaiwutupian1 = 信息设置.获取关卡怪物随机(关卡等级);
 
 
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 怪物图[guaiwutupian1];
@@ -1574,9 +1571,7 @@ public class gm : MonoBehaviour
                     //小关卡boss
 
 
-                    int guaiwutupian2 = 1;
-
-                    guaiwutupian2 = 信息设置.获取关卡怪物随机(关卡等级);
+                    int guaiwutupian2 = 信息设置.获取关卡怪物随机(关卡等级);
 
 
                     obj.transform.Find(i.ToString()).transform.Find("背景").Find("遮罩").Find("图").GetComponent<Image>().sprite = 怪物图[guaiwutupian2];
@@ -1838,8 +1833,7 @@ public class gm : MonoBehaviour
                     obj.transform.Find(i.ToString()).GetComponent<block>().攻击 = (int)obj.transform.Find(i.ToString()).GetComponent<block>().奖励.x;
                     obj.transform.Find(i.ToString()).transform.Find("单独").gameObject.SetActive(true);
                     obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().text = obj.transform.Find(i.ToString()).GetComponent<block>().攻击.ToString();
-                    Color tempColor = new Color(1f, 0.9372549f, 0f, 0.7058824f);
-                    obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().color = tempColor;
+                    obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().color = new Color(1f, 0.9372549f, 0f, 0.7058824f);
                     break;
                 case 3:
                     //宝藏药水
@@ -1860,8 +1854,7 @@ public class gm : MonoBehaviour
                     obj.transform.Find(i.ToString()).GetComponent<block>().血量 = (int)obj.transform.Find(i.ToString()).GetComponent<block>().奖励.x;
                     obj.transform.Find(i.ToString()).transform.Find("单独").gameObject.SetActive(true);
                     obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().text = obj.transform.Find(i.ToString()).GetComponent<block>().血量.ToString();
-                    tempColor = new Color(0.16862746f, 1f, 0.03137255f, 0.7058824f);
-                    obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().color = tempColor;
+                    obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().color = new Color(0.16862746f, 1f, 0.03137255f, 0.7058824f);
                     break;
                 case 4:
                     //探索
@@ -1886,8 +1879,7 @@ public class gm : MonoBehaviour
 
                     obj.transform.Find(i.ToString()).GetComponent<block>().攻击 = UnityEngine.Random.Range(explorationDown, explorationUp + 1);
                     obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().text = obj.transform.Find(i.ToString()).GetComponent<block>().攻击.ToString();
-                    tempColor = new Color(0.9411765f, 0.03137255f, 1f, 0.7058824f);
-                    obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().color = tempColor;
+                    obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().color = new Color(0.9411765f, 0.03137255f, 1f, 0.7058824f);
                     break;
                 case 5:
                     //遗迹
@@ -1900,8 +1892,7 @@ public class gm : MonoBehaviour
                     int newValue = 获取宝藏等级();
                     obj.transform.Find(i.ToString()).GetComponent<block>().攻击 = newValue;
                     obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().text = newValue.ToString();
-                    tempColor = new Color(0.9411765f, 0.03137255f, 1f, 0.7058824f);
-                    obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().color = tempColor;
+                    obj.transform.Find(i.ToString()).transform.Find("单独").GetComponent<Text>().color = new Color(0.9411765f, 0.03137255f, 1f, 0.7058824f);
                     obj.transform.Find(i.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
                     int deviceDown = 0;
@@ -2186,8 +2177,7 @@ public class gm : MonoBehaviour
                 obj.transform.Find(id.ToString()).GetComponent<block>().攻击 = (int)obj.transform.Find(id.ToString()).GetComponent<block>().奖励.x;
                 obj.transform.Find(id.ToString()).transform.Find("单独").gameObject.SetActive(true);
                 obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().text = obj.transform.Find(id.ToString()).GetComponent<block>().攻击.ToString();
-                Color tempColor = new Color(1f, 0.9372549f, 0f, 0.7058824f);
-                obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().color = tempColor;
+                obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().color = new Color(1f, 0.9372549f, 0f, 0.7058824f);
                 break;
             case 3:
                 //宝藏药水
@@ -2200,8 +2190,7 @@ public class gm : MonoBehaviour
                 obj.transform.Find(id.ToString()).GetComponent<block>().血量 = (int)obj.transform.Find(id.ToString()).GetComponent<block>().奖励.x;
                 obj.transform.Find(id.ToString()).transform.Find("单独").gameObject.SetActive(true);
                 obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().text = obj.transform.Find(id.ToString()).GetComponent<block>().血量.ToString();
-                tempColor = new Color(0.16862746f, 1f, 0.03137255f, 0.7058824f);
-                obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().color = tempColor;
+                obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().color = new Color(0.16862746f, 1f, 0.03137255f, 0.7058824f);
                 break;
             case 4:
                 //探索
@@ -2215,8 +2204,7 @@ public class gm : MonoBehaviour
                 obj.transform.Find(id.ToString()).GetComponent<block>().名字 = 名字;
                 obj.transform.Find(id.ToString()).GetComponent<block>().攻击 = 攻击;
                 obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().text = obj.transform.Find(id.ToString()).GetComponent<block>().攻击.ToString();
-                tempColor = new Color(0.9411765f, 0.03137255f, 1f, 0.7058824f);
-                obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().color = tempColor;
+                obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().color = new Color(0.9411765f, 0.03137255f, 1f, 0.7058824f);
                 break;
             case 5:
                 //遗迹
@@ -2231,8 +2219,7 @@ public class gm : MonoBehaviour
                 int newValue = 获取宝藏等级();
                 obj.transform.Find(id.ToString()).GetComponent<block>().攻击 = newValue;
                 obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().text = newValue.ToString();
-                tempColor = new Color(0.9411765f, 0.03137255f, 1f, 0.7058824f);
-                obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().color = tempColor;
+                obj.transform.Find(id.ToString()).transform.Find("单独").GetComponent<Text>().color = new Color(0.9411765f, 0.03137255f, 1f, 0.7058824f);
                 obj.transform.Find(id.ToString()).transform.Find("www").GetComponent<Image>().sprite = 背景图[1];
 
                 obj.transform.Find(id.ToString()).GetComponent<block>().奖励 = 奖励;
@@ -2298,8 +2285,6 @@ public class gm : MonoBehaviour
 
     public void 加载场景(int 等级t, int 关卡)
     {
-        int len = 0;
-        int count = 0;
         // The previous module is recorded only once a module has been loaded. On the first load,
         // 当前模块详情.x is still 0.
         if (当前模块详情.x != 0)
@@ -2318,8 +2303,8 @@ public class gm : MonoBehaviour
 
         JsonData data = JsonMapper.ToObject(Resources.Load<TextAsset>("map/" + 获取当前模块等级(等级t) + "/" + 关卡.ToString()).text);
 
-        len = (int)data["1001"];
-        count = (int)data["1002"];
+        int len = (int)data["1001"];
+        int count = (int)data["1002"];
 
         int id = 0;
 
@@ -2487,11 +2472,10 @@ public class gm : MonoBehaviour
 
             if (类型 == 1)
             {
-                GameObject 行动temp = obj.transform.Find("行动").gameObject;
-                行动temp.transform.Find("头").GetComponent<Text>().text = 头.信息;
-                行动temp.transform.Find("头").GetComponent<Text>().color = 头.颜色;
-
                 GameObject temp = obj.transform.Find("行动").gameObject;
+                temp.transform.Find("头").GetComponent<Text>().text = 头.信息;
+                temp.transform.Find("头").GetComponent<Text>().color = 头.颜色;
+
                 temp.transform.Find("主").GetComponent<Text>().text = 主.信息;
                 temp.transform.Find("主").GetComponent<Text>().color = 主.颜色;
                 temp.transform.Find("行为").GetComponent<Text>().text = 行为.信息;
