@@ -899,8 +899,8 @@ public class gm : MonoBehaviour
             int dianshu = (mayi == 0 ? (int)(当前块.GetComponent<block>().奖励.x) : (int)(当前块.GetComponent<block>().奖励.y)) * (当前块.GetComponent<block>().攻击 - 等级 <= 0 ? 1 : 当前块.GetComponent<block>().攻击 - 等级);
             if (获取宝藏几率成功(当前块))
             {
-                int userId = UnityEngine.Random.Range(0, 2);
-                switch (userId)
+                int 属性 = UnityEngine.Random.Range(0, 2);
+                switch (属性)
                 {
                     case 0:
                         主角攻击 += dianshu * 等级;
@@ -924,8 +924,8 @@ public class gm : MonoBehaviour
             }
             else
             {
-                int userId = UnityEngine.Random.Range(0, 2);
-                switch (userId)
+                int 属性 = UnityEngine.Random.Range(0, 2);
+                switch (属性)
                 {
                     case 0:
                         主角扣血(dianshu, 当前块);
@@ -1057,10 +1057,10 @@ public class gm : MonoBehaviour
         // The success chance falls as the relic level rises above 等级. It is 90% below 等级, 60% at
         // equal level, then 40%, 30% and 20% for 1 to 3 levels above, and 10% for 4 or more levels
         // above.
-        int bloodJ = UnityEngine.Random.Range(0, 10000);
+        int 几率 = UnityEngine.Random.Range(0, 10000);
         if (等级 > obj.GetComponent<block>().攻击)
         {
-            if (bloodJ < 9000)
+            if (几率 < 9000)
             {
                 return true;
             }
@@ -1071,7 +1071,7 @@ public class gm : MonoBehaviour
         }
         else if (等级 == obj.GetComponent<block>().攻击)
         {
-            if (bloodJ < 6000)
+            if (几率 < 6000)
             {
                 return true;
             }
@@ -1082,7 +1082,7 @@ public class gm : MonoBehaviour
         }
         else if ((obj.GetComponent<block>().攻击 - 等级) == 1)
         {
-            if (bloodJ < 4000)
+            if (几率 < 4000)
             {
                 return true;
             }
@@ -1093,7 +1093,7 @@ public class gm : MonoBehaviour
         }
         else if ((obj.GetComponent<block>().攻击 - 等级) == 2)
         {
-            if (bloodJ < 3000)
+            if (几率 < 3000)
             {
                 return true;
             }
@@ -1104,7 +1104,7 @@ public class gm : MonoBehaviour
         }
         else if ((obj.GetComponent<block>().攻击 - 等级) == 3)
         {
-            if (bloodJ < 2000)
+            if (几率 < 2000)
             {
                 return true;
             }
@@ -1115,7 +1115,7 @@ public class gm : MonoBehaviour
         }
         else if ((obj.GetComponent<block>().攻击 - 等级) >= 4)
         {
-            if (bloodJ < 1000)
+            if (几率 < 1000)
             {
                 return true;
             }
@@ -1406,10 +1406,10 @@ public class gm : MonoBehaviour
     {
         // One column from 1 to 6 is chosen to have its boss stats halved. This happens only on the
         // boss row, when 道中计数 has reached 49. Otherwise the value -999 matches no column.
-        int 等级差距几率总 = -999;
+        int 减半列 = -999;
         if (道中计数 >= 49)
         {
-            等级差距几率总 = UnityEngine.Random.Range(1, 7);
+            减半列 = UnityEngine.Random.Range(1, 7);
         }
         for (int i = 1; i <= 6; ++i)
         {
@@ -1619,7 +1619,7 @@ public class gm : MonoBehaviour
 
                     obj.transform.Find(i.ToString()).GetComponent<block>().奖励 = new Vector2(UnityEngine.Random.Range(bossAttackDown, bossAttackUp + 1), UnityEngine.Random.Range(bossBloodDown, bossBloodUp + 1));
 
-                    if (等级差距几率总 == i)
+                    if (减半列 == i)
                     {
                         obj.transform.Find(i.ToString()).GetComponent<block>().攻击 = obj.transform.Find(i.ToString()).GetComponent<block>().攻击 / 2;
                         obj.transform.Find(i.ToString()).GetComponent<block>().血量 = obj.transform.Find(i.ToString()).GetComponent<block>().血量 / 2;
@@ -1702,7 +1702,7 @@ public class gm : MonoBehaviour
 
                     obj.transform.Find(i.ToString()).GetComponent<block>().奖励 = new Vector2(UnityEngine.Random.Range(bBossAttackDown, bBossAttackUp + 1), UnityEngine.Random.Range(bBossBloodDown, bBossBloodUp + 1));
 
-                    if (等级差距几率总 == i)
+                    if (减半列 == i)
                     {
                         obj.transform.Find(i.ToString()).GetComponent<block>().攻击 = obj.transform.Find(i.ToString()).GetComponent<block>().攻击 / 2;
                         obj.transform.Find(i.ToString()).GetComponent<block>().血量 = obj.transform.Find(i.ToString()).GetComponent<block>().血量 / 2;
@@ -1782,7 +1782,7 @@ public class gm : MonoBehaviour
 
                     obj.transform.Find(i.ToString()).GetComponent<block>().奖励 = new Vector2(UnityEngine.Random.Range(lBossAttackDown, lBossAttackUp + 1), UnityEngine.Random.Range(lBossBloodDown, lBossBloodUp + 1));
 
-                    if (等级差距几率总 == i)
+                    if (减半列 == i)
                     {
                         obj.transform.Find(i.ToString()).GetComponent<block>().攻击 = obj.transform.Find(i.ToString()).GetComponent<block>().攻击 / 2;
                         obj.transform.Find(i.ToString()).GetComponent<block>().血量 = obj.transform.Find(i.ToString()).GetComponent<block>().血量 / 2;
@@ -2390,9 +2390,9 @@ public class gm : MonoBehaviour
     /// </summary>
     public int 高地阶级判断(int 值, int 低, int 高)
     {
-        int dd = ((高 - 低) * 100);
+        int 跨度 = ((高 - 低) * 100);
         值 = (值 - 低) * 100;
-        float t = (float)值 / dd;
+        float t = (float)值 / 跨度;
         if (t <= 0.35f)
         {
             return 0;
@@ -3966,10 +3966,10 @@ public class gm : MonoBehaviour
             SoundManager.Instance.PlayEffect(SoundName.增值, 1f);
             return;
         }
-        int Zdongc = 获取增值金币购买(挂机收益等级);
-        if (Zdongc <= 金币)
+        int 花费 = 获取增值金币购买(挂机收益等级);
+        if (花费 <= 金币)
         {
-            金币 -= Zdongc;
+            金币 -= 花费;
             挂机收益等级 += 1;
             增值同步();
             同步();
@@ -3989,10 +3989,10 @@ public class gm : MonoBehaviour
             SoundManager.Instance.PlayEffect(SoundName.增值, 1f);
             return;
         }
-        int Zdongc = 获取增值金币购买(挂机效率等级);
-        if (Zdongc <= 金币)
+        int 花费 = 获取增值金币购买(挂机效率等级);
+        if (花费 <= 金币)
         {
-            金币 -= Zdongc;
+            金币 -= 花费;
             挂机效率等级 += 1;
             增值同步();
             同步();
@@ -4020,17 +4020,17 @@ public class gm : MonoBehaviour
             时间处理器.开始携程(延时加载广告, 5f);
         }
     }
-    public void PreloadAd(int o)
+    public void PreloadAd(int 广告类型)
     {
-        if (o == 1)
+        if (广告类型 == 1)
         {
             GameObject.Find("不可销毁").GetComponent<interstitialScenes>().loadInterstitialAd();
         }
-        else if (o == 2)
+        else if (广告类型 == 2)
         {
             GameObject.Find("不可销毁").GetComponent<vidoeScenes>().loadVideo();
         }
-        else if (o == 3)
+        else if (广告类型 == 3)
         {
             GameObject.Find("不可销毁").GetComponent<interstitialScenes>().loadInterstitialAd();
             GameObject.Find("不可销毁").GetComponent<vidoeScenes>().loadVideo();

@@ -512,13 +512,13 @@ public class textConfig : MonoBehaviour
     /// </summary>
     public string 获取陷阱信息(int 关卡等级)
     {
-        int 随机之前;
+        int 随机;
         if (关卡等级 <= 3)
         {
 
             // The upper bound is exclusive, so this rolls 1 to 6.
-            随机之前 = Random.Range(1, 7);
-            switch (随机之前)
+            随机 = Random.Range(1, 7);
+            switch (随机)
             {
                 case 1:
                     return "茅坑";
@@ -540,8 +540,8 @@ public class textConfig : MonoBehaviour
         {
             // Rolls 1 to 15. The first six entries match the low-level list, so easy traps stay
             // possible at high levels.
-            随机之前 = Random.Range(1, 16);
-            switch (随机之前)
+            随机 = Random.Range(1, 16);
+            switch (随机)
             {
                 case 1:
                     return "茅坑";
