@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-// The battle (issue 5) in the player's scene: seed 1 puts a 小鬼 (攻击 20, 血量 5) on the left of the first
+// The battle in the player's scene: seed 1 puts a 小鬼 (攻击 20, 血量 5) on the left of the first
 // row; the hero has 灵力 5 and 精力 3.
 public class BattleTests
 {

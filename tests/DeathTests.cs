@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-// Death, the soul's return and the rewarded ads in scene 0 (issue 6), driven through the buttons as a
+// Death, the soul's return and the rewarded ads in scene 0, driven through the buttons as a
 // user would. The first rows come from map/1/0, so the walk to the temple in row 7 is the same for any seed.
 public class DeathTests
 {
